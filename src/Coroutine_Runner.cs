@@ -1,0 +1,43 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Coroutine_Runner : MonoBehaviour
+{
+
+    private static Coroutine_Runner _instance;
+
+    public static Coroutine_Runner GetInstance()
+    {
+        return _instance;
+    }
+
+    void Awake()
+    {
+        _instance = this;
+    }
+
+    void OnDestroy()
+    {
+        base.StopAllCoroutines();
+        _instance = null;
+    }
+
+    public void YieldAndCallback(object to_yield, Action callback)
+    {
+        base.StartCoroutine(CoBody(to_yield, callback));
+    }
+
+    IEnumerator CoBody(object to_yield, Action callback)
+    {
+        if (to_yield is IEnumerator)
+            yield return base.StartCoroutine((IEnumerator)to_yield);
+        else
+            yield return to_yield;
+        if (callback != null)
+        {
+            callback();
+        }
+    }
+}

@@ -1,0 +1,237 @@
+using DG.Tweening;
+using UnityEngine;
+using PathologicalGames;
+using UnityEngine.UI;
+
+public class RedPageMgr : MonoBehaviour {
+
+	static RedPageMgr instance;
+
+	public GameObject redPage;
+	public GameObject multipleObj;
+
+	private SpawnPool RedPagePool;
+	private Transform redPagePrefab;
+	private Transform dropAwardPanel;
+
+	private string typeName;
+	private long count;
+	private int index = 0;
+	private long index3 = 0;
+	private bool bDiaoLuo;
+
+	private int dropType;
+
+	private Vector3 pos = new Vector3(0, 450, 0);
+	private int multiple = 1;
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	// Use this for initialization
+	void Start () {
+
+		RedPagePool = PoolManager.Pools["RedPagePool"];
+		redPagePrefab = RedPagePool.prefabs["RedPage"];
+		dropAwardPanel = RedPagePool.prefabs["DropAwardPanel"];
+
+		RedPagePool.GetPrefabPool(redPagePrefab).limitInstances = true;
+		RedPagePool.GetPrefabPool(redPagePrefab).limitFIFO = true;
+	}
+
+	public static RedPageMgr Get()
+    {
+		return instance;
+    }
+
+	public void SpawnDropAwardPanel(int count, string typeName, int seatIndex)
+    {
+		Transform parent = RedPagePool.transform;
+		Transform tDropAwardPanel = RedPagePool.Spawn(dropAwardPanel, parent);
+		var dropAwardPanelScript = tDropAwardPanel.GetComponent<DropAwardPanel>();
+		dropAwardPanelScript.InitView(count, typeName, seatIndex);
+		
+    }
+
+	/// <summary>
+	/// Only one drop runs at a time. Calls made while bDiaoLuo is set are dropped until
+	/// ResetShowGet clears it.
+	/// </summary>
+	public void SpawnRedPage(long count1, string typeName1, int Type, int multiple)
+	{
+		if (bDiaoLuo){
+			return;
+		}
+		bDiaoLuo = true;
+		count = count1;
+		typeName = typeName1;
+		dropType = Type;
+		this.multiple = multiple;
+		// For drop type 24 with a multiplier of 2 or more, the tally counts only half the amount,
+		// and ShowGet shows the multiplier marker beside it.
+		if (dropType == 24 && multiple >= 2)
+		{
+			count = count / 2;
+		}
+		if (IsInvoking("YieldSpawn")){
+			CancelInvoke("YieldSpawn");
+		}
+		InvokeRepeating("YieldSpawn", 0, 1);
+
+		if (IsInvoking("YieldShowGet")){
+			CancelInvoke("YieldShowGet");
+		}
+		// Tick interval shrinks as the count grows, floored at 0.1 s and then halved. Example:
+		// count 10 gives 5 / 15 ≈ 0.33 s, then 0.167 s; any count of 34 or more gives 0.05 s.
+		float a = 5.0f/(count * 1.5f);
+		a = ((a < 0.1f) ? 0.1f : a)/2;
+		InvokeRepeating("YieldShowGet", 0, a);
+	}
+	
+	/// <summary>
+	/// Five waves one second apart, five pages each: 25 falling pages per drop.
+	/// </summary>
+	public void YieldSpawn()
+	{
+		if (index >= 5)
+		{
+			CancelInvoke("YieldSpawn");
+			index = 0;
+			return;
+		}
+		index++;
+		for (int i = 0; i < 5; i++)
+		{
+			Transform parent = RedPagePool.transform;
+			Transform go = RedPagePool.Spawn(redPagePrefab, parent);
+			var redPage = go.GetComponent<RedPageBehaviour>();
+			redPage.OnSpawn(pos, typeName, false);
+		}
+		
+	}
+	
+	public void YieldSpawnByCount()
+	{
+		
+	}
+	
+	/// <summary>
+	/// The last tick cancels the repeat but still shows the final value, then schedules a reset 2 s
+	/// later.
+	/// </summary>
+	public void YieldShowGet()
+	{
+		if (index3 >= (count - 1))
+		{
+			CancelInvoke("YieldShowGet");
+		}
+		ShowGet(typeName);
+		if (index3 >= (count - 1))
+		{
+			if (IsInvoking("ResetShowGet")){
+				CancelInvoke("ResetShowGet");
+			}
+			Invoke("ResetShowGet", 2.0f);
+		}
+	}
+	
+	/// <summary>
+	/// Step size scales with the count so large amounts finish in a similar number of ticks. Each
+	/// step is clamped to count, but the count ≤ 100 branch steps by one with no clamp.
+	/// </summary>
+	public void ShowGet(string typeName)
+	{
+		if (count > 10000000)
+		{
+			index3 += 2000000;
+			index3 = (index3 >= count) ? count : index3;
+		}
+		else if (count > 100000)
+		{
+			index3 += 20000;
+			index3 = (index3 >= count) ? count : index3;
+		}
+		else if (count > 10000)
+		{
+			index3 += 2000;
+			index3 = (index3 >= count) ? count : index3;
+		}
+		else if (count > 1000)
+		{
+			index3 += 200;
+			index3 = (index3 >= count) ? count : index3;
+		}
+		else if (count > 100)
+		{
+			index3 += 20;
+			index3 = (index3 >= count) ? count : index3;
+		}
+		else {
+			index3 ++;
+		}
+		redPage.SetActive(true);
+		redPage.GetComponent<RedPageBehaviour>().SetBg(typeName);
+		redPage.transform.Find("redText").gameObject.SetActive(true);
+		redPage.transform.Find("redText").GetComponent<Text>().text = "x" + index3.ToString();
+
+		if (dropType == 24 && multiple >= 2)
+		{
+			multipleObj.SetActive(true);
+		}
+		else{
+			multipleObj.SetActive(false);
+		}
+
+		// Each tick restarts the 1 s delay, so the icon flies only after the tally has paused for
+		// a second.
+		if (IsInvoking("FlyToMyGun")){
+			CancelInvoke("FlyToMyGun");
+		}
+		Invoke("FlyToMyGun", 1f);
+	}
+	
+	public void FlyToMyGun()
+	{
+		// Seat numbers here are 1-based. Seats 1 and 3 fly to the left side and the others to the
+		// right.
+		var seatId = NetObjMgr.Instance.GetMainRole().GetShort("SeatID",0)+1;
+		int a = 0;
+		if (seatId == 1 || seatId == 3){
+			a = -600;
+		}
+		else{
+			a = 600;
+		}
+		// After the flight the icon snaps back to its home position for the next display.
+		redPage.transform.DOLocalMove(new Vector3(a, -630, 0), 2.0f).OnComplete(()=>{
+			redPage.transform.localPosition = new Vector3(0, 160, 0);
+		});
+		
+	}
+	
+	public void ResetShowGet()
+	{
+		index3 = 0;
+		redPage.SetActive(false);
+		redPage.transform.Find("redText").gameObject.SetActive(false);
+		redPage.transform.localScale = new Vector3(1, 1, 1);
+		redPage.transform.localPosition = new Vector3(0, 160, 0);
+		bDiaoLuo = false;
+		
+	}
+
+	public void Despawn(RedPageBehaviour redPage)
+	{
+		if (redPage != null){
+			RedPagePool.Despawn(redPage.transform);
+		}
+	}
+
+	public void DespawnAll()
+	{
+		RedPagePool.DespawnAll();
+	}
+
+}

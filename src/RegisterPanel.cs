@@ -1,0 +1,233 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections;
+using SimpleJson;
+using NorvaBex.GameClient;
+using NorvaBex.GameClient.Network;
+
+public class RegisterPanel : MonoBehaviour {
+    private InputField m_inputPhoneNumber;
+    private InputField m_inputPassword;
+    private InputField m_inputSmsCode;
+    private Button m_btnGetCode;
+    private Text m_txtGetCodeSend;
+    private Text m_txtGetCodeCutdown;
+    private Button m_btnConfirm;
+    private Button m_btnClose;
+    public GameObject loginPanel;
+
+    private bool IsInResendCutdown
+    {
+        get
+        {
+            return m_isInResendCutdown;
+        }
+        set
+        {
+            m_isInResendCutdown = value;
+            m_txtGetCodeSend.gameObject.SetActive(!m_isInResendCutdown);
+            m_txtGetCodeCutdown.gameObject.SetActive(m_isInResendCutdown);
+            if (m_isInResendCutdown)
+            {
+                m_second = 0.0f;
+                m_startTime = 0.0f;
+            }
+        }
+    }
+
+    private bool m_isInResendCutdown;
+    private const int RESEND_CUTDOWN = 60;
+    private float m_second;
+    private float m_startTime;
+    private int m_leftSecond;
+
+
+    private string phoneNumber = string.Empty;
+    private string password = string.Empty;
+    private string code = string.Empty;
+
+    void Awake()
+    {
+        m_inputPhoneNumber = transform.Find("Content/PhoneNumber").GetComponent<InputField>();
+        m_inputPassword = transform.Find("Content/Password").GetComponent<InputField>();
+        m_inputSmsCode = transform.Find("Content/VerificationCode").GetComponent<InputField>();
+        m_btnGetCode = transform.Find("Content/VerificationCode/GetCode").GetComponent<Button>();
+        m_txtGetCodeSend = transform.Find("Content/VerificationCode/GetCode/Send").GetComponent<Text>();
+        m_txtGetCodeCutdown = transform.Find("Content/VerificationCode/GetCode/Cutdown").GetComponent<Text>();
+        m_btnConfirm = transform.Find("Content/Confirm").GetComponent<Button>();
+        m_btnClose = transform.Find("Close").GetComponent<Button>();
+
+        m_btnGetCode.onClick.AddListener(GetMessageCode);
+        m_btnConfirm.onClick.AddListener(DoConfirm);
+        m_btnClose.onClick.AddListener(OnClose);
+
+
+    }
+
+    void OnEnable()
+    {
+        m_inputPhoneNumber.text = string.Empty;
+        m_inputPassword.text = string.Empty;
+        m_inputSmsCode.text = string.Empty;
+
+
+        var diffTime = Time.time - m_startTime;
+        IsInResendCutdown = (m_startTime != 0) && (diffTime < RESEND_CUTDOWN);
+        if (IsInResendCutdown)
+        {
+            UpdateResendCutdown((int)(RESEND_CUTDOWN - diffTime));
+        }
+    }
+
+    void GetMessageCode()
+    {
+        if (IsInResendCutdown)
+        {
+            return;
+        }
+
+        this.phoneNumber = m_inputPhoneNumber.text;
+        if (string.IsNullOrEmpty(phoneNumber))
+        {
+            AlertDialog.ShowConfirm("请输入手机号");
+            return;
+        }
+
+        StartResendCutdown();
+        NetManager.Get().GetSmsCode(phoneNumber, NotifyType.PHONE_REGIST);
+
+    }
+
+    void StartResendCutdown()
+    {
+        IsInResendCutdown = true;
+        m_startTime = Time.time;
+        UpdateResendCutdown(RESEND_CUTDOWN);
+    }
+
+
+
+    void UpdateResendCutdown(int second)
+    {
+        m_leftSecond = second;
+        m_txtGetCodeCutdown.text = "重发(" + m_leftSecond.ToString() + ")";
+    }
+    void Update()
+    {
+        if (!IsInResendCutdown)
+        {
+            return;
+        }
+
+        m_second += Time.deltaTime * 1f;
+        if (m_second >= 1f)
+        {
+            m_second = 0.0f;
+            UpdateResendCutdown(--m_leftSecond);
+        }
+
+        if (m_leftSecond < 0)
+        {
+            IsInResendCutdown = false;
+        }
+    }
+
+
+    /// <summary>
+    /// 确定
+    /// </summary>
+    void DoConfirm()
+    {
+        this.phoneNumber = m_inputPhoneNumber.text;
+        this.password = m_inputPassword.text;
+        this.code = m_inputSmsCode.text;
+
+        if (string.IsNullOrEmpty(phoneNumber))
+        {
+            AlertDialog.ShowConfirm("请输入手机号");
+            return;
+        }
+
+        if (string.IsNullOrEmpty(password))
+        {
+            AlertDialog.ShowConfirm("请输入密码");
+            return;
+        }
+
+        if (password.Length < 6 || password.Length > 16)
+        {
+            AlertDialog.ShowConfirm("请输入6~16位新密码");
+            return;
+        }
+
+        if (string.IsNullOrEmpty(code))
+        {
+            AlertDialog.ShowConfirm("请输入验证码");
+            return;
+        }
+
+
+        StartCoroutine(RequestPhoneRegister());
+    }
+
+    IEnumerator RequestPhoneRegister()
+    {
+        var args = SimpleJson.SimpleJson.SerializeObject(new JsonObject
+        {
+            {"phone",phoneNumber},
+            {"messageCode",code},
+            {"PW",password},
+            {"CH",SDKManager.Instance().GAME_SDK_TYPE}
+        });
+        var form = new WWWForm();
+        form.AddField("data", args);
+        var www = new WWW(MB_Singleton<URLManager>.Get().GetLoginUrl() + "/phoneRegByAuthCode", form);
+        yield return www;
+        if (www.error != null)
+        {
+            AlertDialog.ShowConfirm("注册失败，请稍后重试");
+            yield break;
+        }
+
+        var response = (JsonObject)SimpleJson.SimpleJson.DeserializeObject(www.text);
+        var result = int.Parse(response["result"].ToString());
+
+        if (result == 0)
+        {
+            PlayerPrefs.SetString("userName", m_inputPhoneNumber.text);
+            PlayerPrefs.SetString("password", m_inputPassword.text);
+            OnClose();
+            yield break;
+        }
+        if (result == 2)
+        {
+            AlertDialog.ShowConfirm("该手机号已被注册");
+            yield break;
+        }
+
+        if (result == 5)
+        {
+            AlertDialog.ShowConfirm("验证码错误");
+            yield break;
+        }
+
+        if (result == 6)
+        {
+            AlertDialog.ShowConfirm("您注册账号数量已达到上限");
+            yield break;
+        }
+        if (result == 7)
+        {
+            AlertDialog.ShowConfirm("验证码过期");
+            yield break;
+        }
+        AlertDialog.ShowConfirm("注册失败，请稍后重试");
+    }
+
+    void OnClose()
+    {
+        this.gameObject.SetActive(false);
+        loginPanel.gameObject.SetActive(true);
+
+    }
+}
