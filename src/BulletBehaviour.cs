@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using NorvaBex.GameClient.Context;
+using static NorvaBex.GameClient.Context;
 using NorvaBex.GameClient.Fish;
 using UnityEngine;
 
@@ -142,21 +142,6 @@ public class BulletBehaviour : MonoBehaviour
 	/// </summary>
 	public void MoveLogic()
 	{
-		// When not homing, fishPos is only a placeholder, since Move ignores it.
-		Vector3 fishPos = block ? lockFish.transform.position : Vector3.zero;
-		// This fish type is aimed at the parent of its suodingObj instead of the fish's own
-		// transform.
-		if (lockFish && lockFish.fishName == "雷龙")
-			fishPos = block ? lockFish.suodingObj.transform.parent.transform.position : Vector3.zero;
-		float outX = 0;
-		float outY = 0;
-		// Move has already moved the bullet and may have reflected its speed. The code below then
-		// applies a second bounce check and a second position step in the same frame.
-		Move(this.speed.x, this.speed.y, block, fishPos, out outX, out outY);
-		this.speed.x = outX;
-		this.speed.y = outY;
-
-
 		float curBulletPosX = this.transform.position.x;
 		float curBulletPosY = this.transform.position.y;
 		float curBulletSpeedX = this.speed.x;
@@ -349,7 +334,7 @@ public class BulletBehaviour : MonoBehaviour
 				}
 			}
 			RaycastHit hittwo;
-			Physics.SphereCast(transform.position, 0.35f, Vector3.forward, out hittwo, LayerMask.GetMask("Layer8"));
+			Physics.SphereCast(transform.position, 0.35f, Vector3.forward, out hittwo, Mathf.Infinity, LayerMask.GetMask("Layer8"));
 			if (hittwo.transform != null)
 			{
 				FishBehaviour _fishtwo = null;
@@ -398,7 +383,7 @@ public class BulletBehaviour : MonoBehaviour
 			}
 
 			RaycastHit hittwo;
-			Physics.SphereCast(transform.position, 0.35f, Vector3.forward, out hittwo, LayerMask.GetMask("Layer8"));
+			Physics.SphereCast(transform.position, 0.35f, Vector3.forward, out hittwo, Mathf.Infinity, LayerMask.GetMask("Layer8"));
 			if (hittwo.transform != null)
 			{
 				if (this.gameObject.activeSelf)
@@ -452,7 +437,7 @@ public class BulletBehaviour : MonoBehaviour
 			}
 		}
 		RaycastHit hit;
-		Physics.SphereCast(transform.position, 0.95f, Vector3.forward, out hit, LayerMask.GetMask("Layer8"));
+		Physics.SphereCast(transform.position, 0.95f, Vector3.forward, out hit, Mathf.Infinity, LayerMask.GetMask("Layer8"));
 
 		if (hit.transform != null)
 		{

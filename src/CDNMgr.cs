@@ -22,6 +22,7 @@ public class CDNMgr : MB_Singleton<CDNMgr>
         StartCoroutine(IE_GetGiftCDN());
         StartCoroutine(IE_GetExchangeCount());
         StartCoroutine(IE_GetCDNContactStr());
+        StartCoroutine(IE_GetCDNGiftBound());
     }
 
     public bool allOk()

@@ -54,4 +54,9 @@ public class FishNetBehaviour : MonoBehaviour
     {
         FishNetMgr.Get().Despawn(this);
     }
+
+    void OnDespawned()
+    {
+        CancelInvoke("OnDespawn");
+    }
 }

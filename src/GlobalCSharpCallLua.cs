@@ -41,7 +41,7 @@ public class GlobalCSharpCallLua : MB_Singleton<GlobalCSharpCallLua>
     }
 
     public System.Action<string, bool> openUI;
-    public void OpenUI(string uiName, bool showMask)
+    public void OpenUI(string uiName, bool showMask = true)
     {
         if (openUI != null)
         {

@@ -4,7 +4,7 @@ using NorvaBex.GameClient;
 using NorvaBex.GameClient.Fish;
 using UnityEngine.EventSystems;
 using NorvaBex.GameClient.Network;
-using NorvaBex.GameClient.Context;
+using static NorvaBex.GameClient.Context;
 using UnityEngine.UI;
 using DG.Tweening;
 using Spine.Unity;
@@ -190,6 +190,7 @@ public class GunBehaviour : MonoBehaviour
 	{
 		NetObjMgr.Instance.RegProChanged("BulletValue", FreshGunValue);
 		NetObjMgr.Instance.RegProChanged("BatteryInUse", FreshBatteryInUse);
+		NetObjMgr.Instance.RegProChanged("BatterySkill", FreshBatterySkill);
 	}
 
 	void OnEnable()
@@ -207,6 +208,7 @@ public class GunBehaviour : MonoBehaviour
 		// Pairs with the registrations in InitHandle.
 		NetObjMgr.Instance.UnReg("BulletValue", FreshGunValue);
 		NetObjMgr.Instance.UnReg("BatteryInUse", FreshBatteryInUse);
+		NetObjMgr.Instance.UnReg("BatterySkill", FreshBatterySkill);
 		CloseLuckyDisk();
 	}
 
@@ -214,6 +216,7 @@ public class GunBehaviour : MonoBehaviour
 	{
 		NetObjMgr.Instance.UnReg("BulletValue", FreshGunValue);
 		NetObjMgr.Instance.UnReg("BatteryInUse", FreshBatteryInUse);
+		NetObjMgr.Instance.UnReg("BatterySkill", FreshBatterySkill);
 	}
 
 	/// <summary>
@@ -301,7 +304,7 @@ public class GunBehaviour : MonoBehaviour
 			}
 		}
 		// Init receives the seat as a zero-based index.
-		skillCannon.Init(type, this, index - 1, pos);
+		skillCannon.Init(type, this, index - 1, pos, gunObj.transform.localEulerAngles);
 	}
 
 	/// <summary>
@@ -749,6 +752,7 @@ public class GunBehaviour : MonoBehaviour
 		{
 			Utilss.SetActive(GunMgr.Get().theWay, true);
 			GunMgr.Get().theWay.transform.Find("TheWay2/bg").gameObject.SetActive(true);
+			StartCoroutine(WaitShowZhiYin(index));
 		}
 	}
 
@@ -1598,6 +1602,11 @@ public class GunBehaviour : MonoBehaviour
 
 	public void OnClickHuoZhong()
 	{
+		// Every seat listens on the one GunFire button; only the local player's seat answers it.
+		if (index != NetObjMgr.Instance.GetMainRole().GetShort("SeatID", 0) + 1)
+		{
+			return;
+		}
 		huoZhongObj.SetActive(false);
 		GunMgr.Get().UseHuoZhongToService(huozhongCount);
 	}
@@ -1790,6 +1799,7 @@ public class GunBehaviour : MonoBehaviour
 		}
 		luckyDiskInfos.Clear();
 		luckyDisk.SetActive(false);
+		isShowingLuckyDisk = false;
 	}
 
 	IEnumerator ShowLuckDskIE()

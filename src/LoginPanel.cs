@@ -92,7 +92,7 @@ public class LoginPanel : MonoBehaviour
 
     bool CheckConnection()
     {
-        if(SuperUtils.GetRunEnviroment() != (int)RunEnviroment.Editor && Application.internetReachability != NetworkReachability.ReachableViaLocalAreaNetwork  && 
+        if(SuperUtils.GetRunEnviroment() != (int)RunEnviromentType.Editor && Application.internetReachability != NetworkReachability.ReachableViaLocalAreaNetwork  && 
            Application.internetReachability != NetworkReachability.ReachableViaCarrierDataNetwork)
         {
             AlertDialog.ShowConfirm("网络已中断，检查您的网络是否已连接上！");

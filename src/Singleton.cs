@@ -4,6 +4,14 @@ public class Singleton<T> where T : new() {
         return SingletonCreator.instance;
     }
 
+    public static T Get() {
+        return Instance();
+    }
+
+    public static T GetInstance() {
+        return Instance();
+    }
+
     /// <summary>
     /// The nested class delays building the instance until the first Instance call, and type
     /// initialization runs it only once.

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using NorvaBex.GameClient.Context;
+using static NorvaBex.GameClient.Context;
 using PathologicalGames;
 using UnityEngine;
 

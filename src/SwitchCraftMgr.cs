@@ -124,7 +124,7 @@ public class SwitchCraftMgr : MB_Singleton<SwitchCraftMgr>
         int level = 12;
         if (m_craftCfg != null)
         {
-            level = (int)m_craftCfg["vipLevel_Recruit"];
+            level = System.Convert.ToInt32(m_craftCfg["vipLevel_Recruit"]);
         }
         return level;
     }

@@ -65,8 +65,9 @@ namespace XLuaExtension
             if (behaviour == null)
                 return;
             // Destroy only takes effect after the current frame's update, so self is cleared
-            // first. Callbacks fired in the meantime pass a null table.
+            // and the component disabled first, so its frame and pointer callbacks stop at once.
             behaviour.self = null;
+            behaviour.enabled = false;
             Destroy(behaviour);
         }
     }

@@ -21,6 +21,7 @@ namespace NorvaBex.GameClient
         [SerializeField]
         public string NotifyServerUrl = "http://203.0.113.10:18888/statistics/operation";
         public string resUrl = "http://192.168.1.244:8080/";
+        public string lanResUrl = "http://192.168.1.244:8080/download/";
 
         private void Start()
         {
@@ -38,7 +39,7 @@ namespace NorvaBex.GameClient
                     resUrl = "https://res.gamehost.example/download/";
                     break;
                 default:
-                    resUrl = "http://192.168.1.244:8080/download/";
+                    resUrl = lanResUrl;
                     break;
             }
             SDKManager.Instance().IsTest = _publisgEnv == PublishEnv.LAN;

@@ -115,8 +115,8 @@ public class DropItem : MonoBehaviour
                                                          "Assets/Art/ZZTextures/icon/ico_skill_06"};
 
     /// <summary>
-    /// Start runs once per instance, not on each reuse from the pool, so the same sequence and
-    /// tween list carry over between drops.
+    /// Start runs once per instance, not on each reuse from the pool, so the tween list carries
+    /// over between drops.
     /// </summary>
     void Start()
     {
@@ -124,7 +124,6 @@ public class DropItem : MonoBehaviour
         {
             tweenList = new ArrayList();
         }
-        sequence = DOTween.Sequence();
     }
 
     /// <summary>
@@ -350,6 +349,7 @@ public class DropItem : MonoBehaviour
         moveDistance = Vector3.Distance(begin, over);
 
         Tween tween;
+        sequence = DOTween.Sequence();
 
         if (itemType != 1)
         {

@@ -374,7 +374,7 @@ namespace NorvaBex.GameClient.Fish
             SetCollide(false);
             fishMovement.SetSpeed ();
             fishMovement.rotate.ObjectToManipulate = null;
-			if (!string.IsNullOrEmpty (this.fishInfo.attackAudio)) {
+			if (!string.IsNullOrEmpty (this.fishInfo.dieAudio)) {
 				MB_Singleton<GlobalCSharpCallLua>.Get().PlayLongFishAudio(this.fishInfo.dieAudio,2);
 			} else {
 				MB_Singleton<GlobalCSharpCallLua>.Get().PlayCatchFishAudio(this.belongType);

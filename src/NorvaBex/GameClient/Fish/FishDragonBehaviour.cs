@@ -27,7 +27,7 @@ namespace NorvaBex.GameClient.Fish
 
         public override void Awake()
         {
-
+            base.Awake();
             meshRenders = GetComponentsInChildren<MeshRenderer>();
             armatureComponets = GetComponentsInChildren<UnityArmatureComponent>();
             spriteRenderers = GetComponentsInChildren<SpriteRenderer>();

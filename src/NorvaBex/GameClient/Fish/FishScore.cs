@@ -6,8 +6,8 @@ using UnityEngine.UI;
 namespace NorvaBex.GameClient.Fish
 {
     /// <summary>
-    /// Pooled score popup for a catch. It grows from half size to full size while drifting up 30
-    /// units, then despawns itself.
+    /// Pooled score popup for a catch. It grows from half size to full size, then drifts up 30
+    /// units and despawns itself.
     /// </summary>
     public class FishScore : MonoBehaviour
     {
@@ -21,11 +21,6 @@ namespace NorvaBex.GameClient.Fish
         Tween tween1;
         Tween tween2;
         Sequence sequence;
-
-        void Start()
-        {
-            sequence = DOTween.Sequence();
-        }
 
         public void SetInfo(int seatId, Vector3 pos, long score, bool isBaoji)
         {
@@ -59,6 +54,7 @@ namespace NorvaBex.GameClient.Fish
             // where it appeared.
             tween2 = rectTransform.DOAnchorPosY(beginPos + 30, 1).OnComplete(PlayOver);
 
+            sequence = DOTween.Sequence();
             sequence.Append(tween1);
             sequence.Append(tween2);
         }

@@ -31,6 +31,7 @@ namespace NorvaBex.GameClient.Fish
         朱雀 = 23,
         沉船舰长 = 24,
         螃蟹 = 25,
+        Crab = 螃蟹,
         
         /// <summary>
         /// 26–29 are unused; members carry explicit numbers, so never renumber one.
@@ -158,12 +159,15 @@ namespace NorvaBex.GameClient.Fish
         牛魔王 = 138,
         深海鱼雷 = 139,
         雷龙 = 140,
+        LLYY = 雷龙,
         宝藏轮盘 = 141,
         三太子 = 142,
         幸运贝壳 = 143,
         欢乐套鱼 = 144,
         通宝龟 = 145,
+        FishingKingLightning1 = 通宝龟,
         虚空之眼 = 146,
+        FishingKingLightning2 = 虚空之眼,
         爆破兔 = 147,
         火狐 = 148,
         雷狐 = 149,
@@ -186,6 +190,26 @@ namespace NorvaBex.GameClient.Fish
         至尊人鱼女皇 = 158,
         至尊玄武 = 159,
         至尊牛魔王 = 160,
+
+        /// <summary>
+        /// Named only in the scripts: the phone-credit fish (with a VFX_HuaFei_QiPao child) and the
+        /// voucher fish of FishDragonBehaviour.
+        /// </summary>
+        SmallHuaFeiFish = 161,
+        MidHuaFeiFish = 162,
+        BigHuaFeiFish = 163,
+        SmallHuaFeiFish1 = 164,
+        MidHuaFeiFish1 = 165,
+        LaserCircleFish = 166,
+        HJ_YXLH = 167,
+        HJ_YXJL = 168,
+        HJ_YXJLOne = 169,
+        HJ_YXJLTwo = 170,
+        HJ_SJSLH = 171,
+        HJ_SXHJL = 172,
+        TLLB = 173,
+        TPB = 174,
+        BWSX = 175,
     }
 
 

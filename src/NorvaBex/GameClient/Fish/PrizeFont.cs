@@ -54,7 +54,7 @@ namespace NorvaBex.GameClient.Fish
                 yield return new WaitForSeconds(0.3f);
                 // Each 0.3 s step adds another 20–30%, so the count reaches the target in roughly
                 // three or four steps. With a score of 0 the loop never runs.
-                int addNum = (int)Random.Range(Mathf.Ceil(targetScore * 0.2f), Mathf.Ceil(targetScore * 0.3f));
+                long addNum = (long)Random.Range(Mathf.Ceil(targetScore * 0.2f), Mathf.Ceil(targetScore * 0.3f));
                 curScore += addNum;
                 if(curScore > targetScore)
                 {

@@ -1,0 +1,7 @@
+namespace NorvaBex.GameClient.Network
+{
+    // 自定义消息, 由Lua编解码
+    public interface CustomMsgInfo
+    {
+    }
+}

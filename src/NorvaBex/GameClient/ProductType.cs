@@ -1,0 +1,8 @@
+namespace NorvaBex.GameClient
+{
+    // 产品类型
+    public enum ProductType
+    {
+        Default,
+    }
+}

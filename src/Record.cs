@@ -1,0 +1,4 @@
+// 网络记录, 列在NetworkGenList中供Lua使用
+public class Record
+{
+}

@@ -1,0 +1,4 @@
+// 视口, 列在NetworkGenList中供Lua使用
+public class ViewPort
+{
+}
