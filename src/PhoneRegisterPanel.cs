@@ -70,5 +70,6 @@ public class PhoneRegisterPanel : MonoBehaviour {
     public void OnCancelBtnClick()
     {
         gameObject.SetActive(false);
+        loginPanel.gameObject.SetActive(true);
     }
 }

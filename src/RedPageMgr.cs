@@ -118,8 +118,8 @@ public class RedPageMgr : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The last tick cancels the repeat but still shows the final value, then schedules a reset 2 s
-	/// later.
+	/// The last tick cancels the repeat but still shows the final value, then schedules a reset 3 s
+	/// later, when the icon's flight (1 s wait, 2 s move) is over.
 	/// </summary>
 	public void YieldShowGet()
 	{
@@ -133,7 +133,7 @@ public class RedPageMgr : MonoBehaviour {
 			if (IsInvoking("ResetShowGet")){
 				CancelInvoke("ResetShowGet");
 			}
-			Invoke("ResetShowGet", 2.0f);
+			Invoke("ResetShowGet", 3.0f);
 		}
 	}
 	

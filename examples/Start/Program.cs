@@ -52,15 +52,15 @@ public static class Program
             }
             if (!cdn && (cdn = CDNMgr.Get().allOk()))
             {
-                Print("CDN texts loaded, bar " + Percent(bar) + ": contact \"" + CDNMgr.Get().GeContactStr() + "\", gift " + CDNMgr.Get().GetGiftCDN());
+                Print("CDN stage done, bar " + Percent(bar) + ": contact \"" + CDNMgr.Get().GeContactStr().Trim() + "\", gift " + CDNMgr.Get().GetGiftCDN().Trim());
             }
             if (!shop && (shop = ShopSortMgr.Get().allOk()))
             {
-                Print("shop sort loaded, bar " + Percent(bar) + ": " + ShopSortMgr.Get().GetShopSort());
+                Print("shop sort done, bar " + Percent(bar) + ": " + ShopSortMgr.Get().GetShopSort().Trim());
             }
             if (!risk && (risk = RiskController.Get().allOk()))
             {
-                Print("risk switches loaded, bar " + Percent(bar) + ": PHONE_VOUCHER " + RiskController.Get().TrueIfValid(RiskModule.PHONE_VOUCHER));
+                Print("risk switches done, bar " + Percent(bar) + ": PHONE_VOUCHER " + RiskController.Get().TrueIfValid(RiskModule.PHONE_VOUCHER));
             }
             if (splash.activeSelf != shown)
             {
