@@ -128,6 +128,7 @@ public class BaseFunctionCannon : MonoBehaviour
 
             m_textGoldNum.text = "0";
             m_goGold.GetComponent<RectTransform>().anchoredPosition = GetGoldPos();
+            m_goGold.SetActive(true);
         }
 
     }

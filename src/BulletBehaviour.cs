@@ -142,6 +142,22 @@ public class BulletBehaviour : MonoBehaviour
 	/// </summary>
 	public void MoveLogic()
 	{
+		// When not homing, fishPos is only a placeholder, since Move ignores it.
+		Vector3 fishPos = block ? lockFish.transform.position : Vector3.zero;
+		// This fish type is aimed at the parent of its suodingObj instead of the fish's own
+		// transform.
+		if (lockFish && lockFish.fishName == "雷龙")
+			fishPos = block ? lockFish.suodingObj.transform.parent.transform.position : Vector3.zero;
+		float outX = 0;
+		float outY = 0;
+		// Move has already moved the bullet and may have reflected its speed, so this frame's step
+		// is done.
+		Move(this.speed.x, this.speed.y, block, fishPos, out outX, out outY);
+		this.speed.x = outX;
+		this.speed.y = outY;
+		return;
+
+
 		float curBulletPosX = this.transform.position.x;
 		float curBulletPosY = this.transform.position.y;
 		float curBulletSpeedX = this.speed.x;

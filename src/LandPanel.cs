@@ -193,7 +193,7 @@ public class LandPanel : MB_Singleton<LandPanel> {
 				//上报
 				GameAnalytics.GetInstance().Event("登录流程3-无网路链接");
 				//记录登录打点
-				NetManager.Get().PostNotifyToServer(NotifyType.APP_LOGIN_START.ToString(),"登录流程3-请阅读并同意用户协议","LandPanel.CheckConnection");
+				NetManager.Get().PostNotifyToServer(NotifyType.APP_LOGIN_START.ToString(),"登录流程3-无网路链接","LandPanel.CheckConnection");
 
 				PlayerPrefs.SetInt("t_CheckConnection",1);
 			}

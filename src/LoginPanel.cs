@@ -51,6 +51,7 @@ public class LoginPanel : MonoBehaviour
 
     void OnEnable()
     {
+        m_accountRecordCount = PlayerPrefs.GetInt(ACCOUNTRECORD_COUNT);
         show();
     }
 

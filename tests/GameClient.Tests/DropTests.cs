@@ -33,7 +33,7 @@ public class DropTests
         {
             GameObject seat = new GameObject("Gun" + (i + 1));
             seat.transform.position = new Vector3(-6 + 4 * i, -3, 0);
-            foreach (string path in new[] { "Gun/GunObj/SkillAnNiu", "Gun/GunObj/FirePosition", "UserInfo/Currency/crystal/icon", "UserInfo/VIP" })
+            foreach (string path in new[] { "Gun/GunObj/SkillAnNiu", "Gun/GunObj/FirePosition", "Gun/EffectRoot", "UserInfo/Currency/crystal/icon", "UserInfo/VIP" })
             {
                 Node(seat, path);
             }
@@ -108,33 +108,29 @@ public class DropTests
         Assert.True((expected - actual).magnitude < tolerance, "expected " + expected + " got " + actual);
     }
 
-    static string Sprite(Component c)
-    {
-        return c.GetComponent<SpriteRenderer>().sprite.name;
-    }
-
     [Fact]
     public void DropItemScattersBouncesHoldsAndFliesToTheSeatsCannonThenGoesBack()
     {
         World();
         GameObject prefab = EngineHost.CreatePrefab("DropItem");
-        for (int i = 1; i <= 4; i++)
+        GameObject[] nums = new GameObject[4];
+        for (int i = 0; i < 4; i++)
         {
-            Node(prefab, "Nums/num" + i, typeof(SpriteRenderer));
+            nums[i] = Node(prefab, "Nums/num" + (i + 1), typeof(SpriteRenderer));
         }
-        Node(prefab, "Icon", typeof(SpriteRenderer));
-        Node(prefab, "chenghao", typeof(SpriteRenderer));
-        Node(prefab, "bgLight");
+        GameObject icon = Node(prefab, "Icon", typeof(SpriteRenderer));
+        GameObject chenghao = Node(prefab, "chenghao", typeof(SpriteRenderer));
+        GameObject bgLight = Node(prefab, "bgLight");
         DropItem item = prefab.AddComponent<DropItem>();
         item.ani = prefab.AddComponent<Animator>();
-        item.iconSprite = prefab.transform.Find("Icon").GetComponent<SpriteRenderer>();
-        item.nums = prefab.transform.Find("Nums").gameObject;
-        item.num1 = Node(prefab, "Nums/num1");
-        item.num2 = Node(prefab, "Nums/num2");
-        item.num3 = Node(prefab, "Nums/num3");
-        item.num4 = Node(prefab, "Nums/num4");
-        item.chenghao = Node(prefab, "chenghao");
-        item.bgLight = Node(prefab, "bgLight");
+        item.iconSprite = icon.GetComponent<SpriteRenderer>();
+        item.nums = nums[0].transform.parent.gameObject;
+        item.num1 = nums[0];
+        item.num2 = nums[1];
+        item.num3 = nums[2];
+        item.num4 = nums[3];
+        item.chenghao = chenghao;
+        item.bgLight = bgLight;
         SpawnPool pool = Pool("DropItem", prefab);
         new GameObject("DropItemMgr").AddComponent<DropItemMgr>();
         EngineHost.Step(0.05f);
@@ -176,7 +172,7 @@ public class DropTests
         string[] digits = { "3", "0", "5" };
         for (int i = 0; i < 3; i++)
         {
-            Assert.Equal("Assets/Art/ZZTextures/DropItem/text_VIP_" + digits[i] + ".png", Sprite(coin.Find("Nums/num" + (i + 1))));
+            Assert.Equal("Assets/Art/ZZTextures/DropItem/text_VIP_" + digits[i] + ".png", coin.Find("Nums/num" + (i + 1)).GetComponent<SpriteRenderer>().sprite.name);
         }
         Assert.False(coin.Find("Nums/num4").gameObject.activeSelf);
         Assert.True(coin.Find("chenghao").gameObject.activeSelf && coin.Find("bgLight").gameObject.activeSelf);

@@ -250,21 +250,19 @@ public class EffectsTests
         Child(bomb, "luobofeiru");
         bomb.AddComponent<RobbitBomb>();
         SpawnPool pool = Pool<EffectMgr>("Effect", yan, bomb);
-        GameObject rabbit = EngineHost.CreatePrefab("Assets/DevHere/Prefabs/UI/Cannon/SkillCannon_3.prefab");
-        Child(rabbit, "GoldPool");
-        GameObject state = Child(rabbit, "State_1");
-        Child(state, "SpineAni").AddComponent<SkeletonGraphic>();
-        Child(state, "baopotu_shuyeeffect");
+        Transform rabbit = EngineHost.CreatePrefab("Assets/DevHere/Prefabs/UI/Cannon/SkillCannon_3.prefab").transform;
+        GunWorld.Node(rabbit, "GoldPool");
+        GunWorld.Node(rabbit, "State_1/SpineAni", typeof(SkeletonGraphic));
+        GunWorld.Node(rabbit, "State_1/baopotu_shuyeeffect");
         GameObject seat = new GameObject("Gun1"); // a seat as the game panel holds it
-        GameObject gunPart = Child(seat, "Gun");
-        GameObject score = Child(gunPart, "Score");
-        Child(score, "TextGunValue").AddComponent<Text>();
-        Child(score, "SurTime").AddComponent<Text>();
-        GameObject gunObj = Child(gunPart, "GunObj");
-        Child(gunObj, "SkillAnNiu");
-        Child(gunObj, "FirePosition");
-        Child(gunPart, "VFX_DaoJu_KuangBao").AddComponent<ParticleSystem>();
-        Child(gunPart, "Layout");
+        foreach (string text in new[] { "Gun/Score/TextGunValue", "Gun/Score/SurTime" })
+        {
+            GunWorld.Node(seat.transform, text, typeof(Text));
+        }
+        GunWorld.Node(seat.transform, "Gun/GunObj/SkillAnNiu");
+        GunWorld.Node(seat.transform, "Gun/GunObj/FirePosition");
+        GunWorld.Node(seat.transform, "Gun/VFX_DaoJu_KuangBao", typeof(ParticleSystem));
+        GunWorld.Node(seat.transform, "Gun/Layout");
         GunBehaviour gun = seat.AddComponent<GunBehaviour>();
         FishWorld.Heard.Clear();
 

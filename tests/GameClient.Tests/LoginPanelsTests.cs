@@ -69,6 +69,29 @@ namespace GameClient.Tests
         }
 
         [Fact]
+        public void LoginAndLandPanels_WithoutNetwork_AlertAndReportItOnce()
+        {
+            var scene = new LoginScene(m_servers.Main);
+            EngineHost.SetReachability(NetworkReachability.NotReachable);
+            var login = scene.Login;
+            login.gameObject.SetActive(true);
+            Type(login, "Content/Account/InputField", "someone");
+            Type(login, "Content/Password/InputField", "secret1");
+            Click(login, "Content/Login");
+            scene.Answer("网络已中断，检查您的网络是否已连接上！");
+            Assert.True(login.gameObject.activeSelf);
+
+            scene.Land.OnAgreeToggleChanged(true);
+            for (int twice = 0; twice < 2; twice++)
+            {
+                scene.Land.OnClickQuickStartGame();
+                scene.Answer("网络已中断，检查您的网络是否已连接上！");
+            }
+            Until(() => scene.Notified("LandPanel.CheckConnection") == 1);
+            Assert.Equal(1, scene.Notified("登录流程3-无网路链接"));
+        }
+
+        [Fact]
         public void LoginPanel_RecordList_SelectFillsFields_DeleteAsksThenClosesGap()
         {
             var scene = new LoginScene(m_servers.Main);
@@ -103,6 +126,17 @@ namespace GameClient.Tests
             Assert.Equal("pw3", PlayerPrefs.GetString(LoginPanel.ACCOUNTRECORD_PWD + 2));
             Click(login, "Content/Account/SwitchRecords");
             Assert.False(records.gameObject.activeSelf);
+
+            // An account registered meanwhile through the Lua UI is listed when the panel opens again.
+            Click(login, "Baseplate/Close");
+            string phone = Phone(), user = Uniq("acc");
+            scene.Net.GetSmsCode(phone, NotifyType.PHONE_REGIST);
+            Until(() => m_servers.Main.SmsCode(phone) != null);
+            scene.Land.StartRequestPhoneRegister(user, phone, "secret1", m_servers.Main.SmsCode(phone));
+            Until(() => PlayerPrefs.GetInt(LoginPanel.ACCOUNTRECORD_COUNT) == 3);
+            login.gameObject.SetActive(true);
+            Click(login, "Content/Account/SwitchRecords");
+            Assert.Equal(new[] { "user2", "user3", user }, shown());
         }
 
         [Fact]

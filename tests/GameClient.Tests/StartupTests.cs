@@ -60,7 +60,8 @@ namespace GameClient.Tests
             var texts = new List<string>();
             var bars = new List<float>();
             bool? logOn = null;
-            // Frames of 0.5 s: the bar reaches each target within the frame after it is set.
+            // Frames of 0.5 s: the bar reaches each milestone within the frame after it is set, never one whose stage is not done.
+            float[] milestones = { .15f, .45f, .75f, 1f };
             Run(() => Scene == "login", 0.5f, () =>
             {
                 if (logOn == null && SwitchCraftMgr.Get().allOk())
@@ -71,8 +72,10 @@ namespace GameClient.Tests
                 {
                     texts.Add(Msg);
                 }
-                if (Msg == "正在准备网络" && bars.LastOrDefault(-1) != Bar.value)
+                if (Msg == "正在准备网络")
                 {
+                    int done = new[] { CDNMgr.Get().allOk(), ShopSortMgr.Get().allOk(), RiskController.Get().allOk() }.TakeWhile(b => b).Count();
+                    Assert.True(Bar.value <= milestones[done], Bar.value + " with " + done + " stages done");
                     bars.Add(Bar.value);
                 }
             });
@@ -88,12 +91,14 @@ namespace GameClient.Tests
             Assert.Equal(3, sw.GetVipLevelRecruit());
             Assert.Equal("http://localhost:8080/client/check", sw.GetBackUrl());
 
+            // the splash went 0.2 s after the start scene loaded; shown again, the login scene's load hides it 0.2 s on
             CommonLoadingPanel.Get().ShowSplash(true);
             EngineHost.Step(0.1f);
             Assert.True(Splash.activeSelf);
             EngineHost.Step(0.15f);
             Assert.False(Splash.activeSelf);
-            Assert.Equal(new[] { 0f, .15f, .45f, .75f, 1f }, bars.Append(Bar.value).Distinct());
+            Run(() => Bar.value == 1, 0.5f);
+            Assert.Contains(.15f, bars);
         }
 
         [Fact]

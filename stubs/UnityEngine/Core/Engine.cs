@@ -51,8 +51,10 @@ namespace UnityEngine
 
         public static bool isPlaying => true;
 
+        internal static NetworkReachability? reachability;
+
         public static NetworkReachability internetReachability =>
-            System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+            reachability ?? (System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable);
 
         public static string persistentDataPath
         {

@@ -281,6 +281,7 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             Screen.Reset();
+            Application.reachability = null;
             PlayerPrefs.Reset();
             Debug.unityLogger.logEnabled = true;
             SceneManager.Reset();
@@ -347,6 +348,12 @@ namespace UnityEngine
         public static void SetScreen(int width, int height)
         {
             Screen.Set(width, height);
+        }
+
+        // The network state the game sees (the machine's own until set).
+        public static void SetReachability(NetworkReachability reachability)
+        {
+            Application.reachability = reachability;
         }
     }
 }
