@@ -84,6 +84,20 @@ public class XLuaTests : IDisposable
     }
 
     [Fact]
+    public void AnimationEventBehaviourHandsLuaEachKindOfEventArgument()
+    {
+        GameObject animated = new GameObject("animated");
+        env.Global.Set("animated", animated);
+        env.DoString(@"events = {}
+            function events:OnAnimationEvent(arg) self[#self + 1] = tostring(arg) end
+            CS.XLuaExtension.AnimationEventLuaBehaviour.Bind(animated, events)");
+
+        foreach (object arg in new object[] { "hit", 7, 2.5f, animated })
+            animated.SendMessage("OnAnimationEvent", arg);
+        Assert.Equal("hit,7,2.5,animated", Lua("return table.concat(events, ',', 1, 3) .. ',' .. events[4]:sub(1, 8)"));
+    }
+
+    [Fact]
     public void AssetUtilWrapReadsAFileAsBytesAndReportsAMissingOne()
     {
         string path = Path.Combine(Path.GetTempPath(), "xlua-" + Guid.NewGuid() + ".bin");

@@ -85,20 +85,21 @@ namespace UnityEngine
     // Calls script methods by name, of any visibility, declared in the class or its bases.
     internal static class Messages
     {
-        static readonly Dictionary<(Type, string, int), MethodInfo> s_Cache = new Dictionary<(Type, string, int), MethodInfo>();
+        static readonly Dictionary<(Type, string, int, Type), MethodInfo> s_Cache = new Dictionary<(Type, string, int, Type), MethodInfo>();
 
-        internal static MethodInfo Find(Type type, string name, int argc)
+        // With argType, the overload whose parameter takes a value of that type.
+        internal static MethodInfo Find(Type type, string name, int argc, Type argType = null)
         {
-            if (s_Cache.TryGetValue((type, name, argc), out MethodInfo m))
+            if (s_Cache.TryGetValue((type, name, argc, argType), out MethodInfo m))
                 return m;
             for (Type t = type; t != null && m == null && t != typeof(Object); t = t.BaseType)
                 foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (mi.Name == name && mi.GetParameters().Length == argc && !mi.ContainsGenericParameters)
+                    if (mi.Name == name && mi.GetParameters().Length == argc && !mi.ContainsGenericParameters && (argType == null || mi.GetParameters()[0].ParameterType.IsAssignableFrom(argType)))
                     {
                         m = mi;
                         break;
                     }
-            return s_Cache[(type, name, argc)] = m;
+            return s_Cache[(type, name, argc, argType)] = m;
         }
 
         internal static bool Has(object target, string name)
@@ -112,9 +113,7 @@ namespace UnityEngine
             MethodInfo m = null;
             if (withArg || value != null)
             {
-                m = Find(target.GetType(), name, 1);
-                if (m != null && value != null && !m.GetParameters()[0].ParameterType.IsInstanceOfType(value))
-                    m = null;
+                m = Find(target.GetType(), name, 1, value == null ? null : value.GetType());
             }
             object[] args = m != null ? new[] { value } : null;
             m = m ?? Find(target.GetType(), name, 0);
