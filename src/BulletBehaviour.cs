@@ -150,12 +150,11 @@ public class BulletBehaviour : MonoBehaviour
 			fishPos = block ? lockFish.suodingObj.transform.parent.transform.position : Vector3.zero;
 		float outX = 0;
 		float outY = 0;
-		// Move has already moved the bullet and may have reflected its speed, so this frame's step
-		// is done.
+		// Move has already moved the bullet and may have reflected its speed. The code below only
+		// checks the bounce again and drops a lock on a fish that is gone.
 		Move(this.speed.x, this.speed.y, block, fishPos, out outX, out outY);
 		this.speed.x = outX;
 		this.speed.y = outY;
-		return;
 
 
 		float curBulletPosX = this.transform.position.x;
@@ -219,14 +218,10 @@ public class BulletBehaviour : MonoBehaviour
 			// speed (3,4) at 0.02 s moves 5 × 0.02 = 0.1 units toward the fish.
 			tempVec.x = transform.position.x + Mathf.Sqrt(curBulletSpeedX * curBulletSpeedX + curBulletSpeedY * curBulletSpeedY) * Time.deltaTime * cos;
 			tempVec.y = transform.position.y + Mathf.Sqrt(curBulletSpeedX * curBulletSpeedX + curBulletSpeedY * curBulletSpeedY) * Time.deltaTime * sin;
-			this.transform.position = tempVec;
 
 		}
 		else
 		{
-			// With t = 1, Lerp returns the end point, so this is a plain step of speed ×
-			// smoothDeltaTime.
-			this.transform.position = Vector3.Lerp(this.transform.position, this.transform.position + this.speed * Time.smoothDeltaTime, 1);
 		}
 
 	}
