@@ -67,22 +67,7 @@ public class DropTests
     // The object at path under root (made as needed), with the given components added.
     static GameObject Node(GameObject root, string path, params Type[] components)
     {
-        Transform t = root.transform;
-        foreach (string name in path.Split('/'))
-        {
-            Transform child = t.Find(name);
-            if (child == null)
-            {
-                child = new GameObject(name).transform;
-                child.SetParent(t, false);
-            }
-            t = child;
-        }
-        foreach (Type c in components)
-        {
-            t.gameObject.AddComponent(c);
-        }
-        return t.gameObject;
+        return GunWorld.Node(root.transform, path, components);
     }
 
     static SpawnPool Pool(string name, params GameObject[] prefabs)

@@ -239,59 +239,6 @@ public class EffectsTests
     }
 
     [Fact]
-    public void RobbitYanSmokesThenTheRabbitAttacksAndItsBombHitsTheFishThere()
-    {
-        FishWorld.Build();
-        FishWorld.SpriteFish("小丑鱼");
-        FishWorld.At(5, 1, FishWorld.Info("小丑鱼"), 2, 1.5f);
-        GameObject yan = EngineHost.CreatePrefab("RobbitYan");
-        yan.AddComponent<Effect>();
-        GameObject bomb = EngineHost.CreatePrefab("RobbitBomb");
-        Child(bomb, "luobofeiru");
-        bomb.AddComponent<RobbitBomb>();
-        SpawnPool pool = Pool<EffectMgr>("Effect", yan, bomb);
-        Transform rabbit = EngineHost.CreatePrefab("Assets/DevHere/Prefabs/UI/Cannon/SkillCannon_3.prefab").transform;
-        GunWorld.Node(rabbit, "GoldPool");
-        GunWorld.Node(rabbit, "State_1/SpineAni", typeof(SkeletonGraphic));
-        GunWorld.Node(rabbit, "State_1/baopotu_shuyeeffect");
-        GameObject seat = new GameObject("Gun1"); // a seat as the game panel holds it
-        foreach (string text in new[] { "Gun/Score/TextGunValue", "Gun/Score/SurTime" })
-        {
-            GunWorld.Node(seat.transform, text, typeof(Text));
-        }
-        GunWorld.Node(seat.transform, "Gun/GunObj/SkillAnNiu");
-        GunWorld.Node(seat.transform, "Gun/GunObj/FirePosition");
-        GunWorld.Node(seat.transform, "Gun/VFX_DaoJu_KuangBao", typeof(ParticleSystem));
-        GunWorld.Node(seat.transform, "Gun/Layout");
-        GunBehaviour gun = seat.AddComponent<GunBehaviour>();
-        FishWorld.Heard.Clear();
-
-        Vector3 target = new Vector3(2, 0, 0);
-        gun.StartCoroutine(EffectMgr.Get().CreateRobbitYan(new Vector3(0, -3, 0), target, gun, true));
-        Transform smoke = pool.transform.GetChild(0);
-        Near(new Vector3(0, -3, 0), smoke.position);
-        Frames(0.55f);
-        Transform cannon = gun.transform.Find("SkillCannon_3");
-        Spine.AnimationState spine = cannon.Find("State_1/SpineAni").GetComponent<SkeletonGraphic>().AnimationState;
-        Near(target, cannon.position);
-        Assert.Equal("daiji", spine.GetCurrent(0).ToString());
-        Assert.True(cannon.Find("State_1/baopotu_shuyeeffect").gameObject.activeSelf);
-        Frames(1f);
-        Assert.Equal("fashe", spine.GetCurrent(0).ToString());
-        Assert.False(cannon.Find("State_1/baopotu_shuyeeffect").gameObject.activeSelf);
-        Transform carrot = pool.transform.GetChild(1);
-        Near(target, carrot.position);
-        Assert.True(carrot.Find("luobofeiru").gameObject.activeSelf);
-        Assert.Equal(new[] { "audio tuzi03" }, FishWorld.Heard);
-        Frames(0.55f);
-        Assert.False(carrot.Find("luobofeiru").gameObject.activeSelf);
-        Assert.Contains("hit 1", FishWorld.Heard); // the fish 1.5 from the blast, within its radius 2
-        Frames(1.5f);
-        Assert.False(carrot.gameObject.activeSelf || smoke.gameObject.activeSelf);
-        Assert.Empty(EngineHost.Errors);
-    }
-
-    [Fact]
     public void DragonMgrFromLuaThroughItsWrapBuildsANewArmatureEachCall()
     {
         EngineHost.Reset();

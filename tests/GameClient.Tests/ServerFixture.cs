@@ -51,7 +51,7 @@ namespace GameClient.Tests
             }
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -128,7 +126,7 @@ namespace GameClient.Tests
         [Fact]
         public void UnreachableServerListShowsTheAlertWhoseButtonQuitsAndEveryCdnGetterKeepsItsDefault()
         {
-            Start("http://127.0.0.1:" + FreePort() + "/");
+            Start("http://127.0.0.1:" + StandInServer.FreePort() + "/");
             Run(() => Alert.gameObject.activeSelf);
             Assert.Equal("获取服务器参数失败，请联系客服。", Alert.Find("Bg/InfoText").GetComponent<Text>().text);
             Assert.True(Alert.Find("Bg/btnComfirm").gameObject.activeSelf && !Alert.Find("Bg/btnSure").gameObject.activeSelf);
@@ -303,68 +301,17 @@ namespace GameClient.Tests
             Assert.Equal(3.6f, CanvasTopRoot.Get().UICamera.orthographicSize, 3);
         }
 
-        // The start scene as the editor holds it, settings pointed at server, activated and stepped one frame (App left out when
-        // server is null): App + StartScene + XLuaMain, the top canvas (alert dialog, loading panel), the blur canvas, the reporter,
-        // the managers.
+        // The start scene as the editor holds it (the example's builder), settings pointed at server, activated and stepped one
+        // frame (App left out when server is null).
         void Start(string server, bool showLog = true)
         {
-            GameObject app = Node("App"), top = Node("CanvasTopRoot"), gs = Node("CanvasGSRoot"), reporter = Node("reporter");
-            Add<App>(app, "_updateType", UpdateType.Windows, "_publisgEnv", PublishEnv.LAN, "lanResUrl", server,
-                "NotifyServerUrl", server + "statistics/operation");
-            Add<StartScene>(app, "reporter", reporter, "showLog", showLog);
-            Add<XLuaMain>(app);
-            m_ui = Node("TopUIRoot", top.transform).transform;
-            Transform alert = Node("AlertRoot/AlertDialog", m_ui, false).transform;
-            foreach (string b in new[] { "btnSure", "btnCancel", "btnComfirm" })
-            {
-                Add<Text>(Node("Bg/" + b + "/Text", alert));
-                Add<Button>(alert.Find("Bg/" + b).gameObject);
-            }
-            Add<Text>(Node("Bg/InfoText", alert));
-            Add<CanvasTopRoot>(top, "TopUIRoot", Add<CanvasNode>(m_ui.gameObject), "UICamera", Add<Camera>(Node("UICamera", top.transform)),
-                "m_RawImage", Add<RawImage>(Node("RawImage", top.transform)));
-            GameObject loading = Node("CommonLoadingPanel", m_ui);
-            Add<CommonLoadingPanel>(loading, "_textContent", Add<Text>(Node("Text", loading.transform)),
-                "_slider", Add<Slider>(Node("Slider", loading.transform)), "splash", Add<Image>(Node("Splash", loading.transform)).gameObject);
-            Add<CanvasGSRoot>(gs, "UICamera", Add<Camera>(Node("UICamera", gs.transform)), "gaussianBlur", Add<GaussianBlur>(gs));
-            m_roots = new[] { app, top, gs, reporter, Add<GlobalCSharpCallLua>(Node("GlobalCSharpCallLua")).gameObject,
-                Add<SwitchCraftMgr>(Node("SwitchCraftMgr")).gameObject, Add<CDNMgr>(Node("CDNMgr")).gameObject,
-                Add<ShopSortMgr>(Node("ShopSortMgr")).gameObject, Add<RiskController>(Node("RiskController")).gameObject,
-                Add<NetManager>(Node("NetManager")).gameObject, Add<URLManager>(Node("URLManager")).gameObject,
-                Add<ResolutionMgr>(Node("ResolutionMgr"), "m_RenderTexture", new RenderTexture(1280, 720, 24)).gameObject };
+            m_roots = StartSceneBuilder.Build(server, showLog);
+            m_ui = m_roots[1].transform.Find("TopUIRoot");
             foreach (GameObject root in m_roots.Skip(server == null ? 1 : 0))
             {
                 root.SetActive(true);
             }
             EngineHost.Step(0.02f);
-        }
-
-        static GameObject Node(string path, Transform parent = null, bool active = true)
-        {
-            GameObject go = null;
-            foreach (string name in path.Split('/'))
-            {
-                Transform child = parent == null ? null : parent.Find(name);
-                if (child == null)
-                {
-                    child = new GameObject(name, typeof(RectTransform)).transform;
-                    child.SetParent(parent, false);
-                }
-                go = child.gameObject;
-                parent = child;
-            }
-            go.SetActive(active && go.transform.parent != null);
-            return go;
-        }
-
-        static T Add<T>(GameObject go, params object[] fields) where T : Component
-        {
-            T c = go.AddComponent<T>();
-            for (int i = 0; i < fields.Length; i += 2)
-            {
-                typeof(T).GetField((string)fields[i], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(c, fields[i + 1]);
-            }
-            return c;
         }
 
         // Steps frames of dt until cond holds (the server answers in wall-clock time), calling each after every frame.
@@ -390,20 +337,11 @@ namespace GameClient.Tests
             t.Find(path).GetComponent<Button>().OnPointerClick(null);
         }
 
-        static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         // A content server holding only a server list of two login servers; everything else is missing.
         static HttpListener ServerList(out string url)
         {
             HttpListener l = new HttpListener();
-            l.Prefixes.Add(url = "http://127.0.0.1:" + FreePort() + "/");
+            l.Prefixes.Add(url = "http://127.0.0.1:" + StandInServer.FreePort() + "/");
             l.Start();
             Task.Run(() =>
             {

@@ -184,7 +184,10 @@ public class UtilsTests : IDisposable
     [Fact]
     public void WifiConfirmDialogShowsOneInstanceWhoseButtonsHideItAndRunTheLastGivenAction()
     {
-        Assert.Equal(Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork, WifiAble.isWifiAble());
+        EngineHost.SetReachability(NetworkReachability.ReachableViaCarrierDataNetwork);
+        Assert.False(WifiAble.isWifiAble());
+        EngineHost.SetReachability(NetworkReachability.ReachableViaLocalAreaNetwork);
+        Assert.True(WifiAble.isWifiAble());
         GameObject prefab = EngineHost.CreatePrefab("WifiConfirmDialog");
         foreach (string name in new[] { "BtnLater", "BtnNow" })
         {

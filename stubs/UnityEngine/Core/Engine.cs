@@ -8,33 +8,27 @@ namespace UnityEngine
 {
     public static class Time
     {
-        static double s_Time, s_Realtime;
-        static float s_Delta, s_UnscaledDelta, s_Smooth;
+        static double s_Time;
+        static float s_Delta, s_Smooth;
 
-        public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
         public static float deltaTime { get { return s_Delta; } }
-        public static float unscaledDeltaTime { get { return s_UnscaledDelta; } }
         public static float smoothDeltaTime { get { return s_Smooth; } }
         public static float time { get { return (float)s_Time; } }
-        public static float realtimeSinceStartup { get { return (float)s_Realtime; } }
 
         internal static void Advance(float dt)
         {
-            s_UnscaledDelta = dt;
-            s_Delta = dt * timeScale;
+            s_Delta = dt;
             s_Time += s_Delta;
-            s_Realtime += dt;
             s_Smooth = frameCount == 0 ? s_Delta : s_Smooth + (s_Delta - s_Smooth) * 0.2f;
             frameCount++;
         }
 
         internal static void Reset()
         {
-            s_Time = s_Realtime = 0;
-            s_Delta = s_UnscaledDelta = s_Smooth = 0;
+            s_Time = 0;
+            s_Delta = s_Smooth = 0;
             frameCount = 0;
-            timeScale = 1f;
         }
     }
 
@@ -79,11 +73,7 @@ namespace UnityEngine
 
     public enum ScreenOrientation
     {
-        Portrait = 1,
-        PortraitUpsideDown = 2,
         LandscapeLeft = 3,
-        Landscape = 3,
-        LandscapeRight = 4,
         AutoRotation = 5
     }
 
@@ -113,12 +103,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Delete = 127, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-        F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-        Mouse0 = 323, Mouse1, Mouse2
+        Escape = 27
     }
 
     public static class Input
@@ -126,8 +111,6 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>();
         static HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
         static HashSet<KeyCode> s_NextDown = new HashSet<KeyCode>();
-
-        public static Vector3 mousePosition { get; private set; }
 
         public static bool GetKey(KeyCode key)
         {
@@ -139,16 +122,6 @@ namespace UnityEngine
             return s_Down.Contains(key);
         }
 
-        public static bool GetMouseButton(int button)
-        {
-            return GetKey(KeyCode.Mouse0 + button);
-        }
-
-        public static bool GetMouseButtonDown(int button)
-        {
-            return GetKeyDown(KeyCode.Mouse0 + button);
-        }
-
         internal static void Press(KeyCode key)
         {
             if (s_Held.Add(key))
@@ -158,15 +131,6 @@ namespace UnityEngine
         internal static void Release(KeyCode key)
         {
             s_Held.Remove(key);
-        }
-
-        internal static void SetMouse(Vector3 position, bool down)
-        {
-            mousePosition = position;
-            if (down)
-                Press(KeyCode.Mouse0);
-            else
-                Release(KeyCode.Mouse0);
         }
 
         // What was pressed since the last frame shows as down during this one.
@@ -181,7 +145,6 @@ namespace UnityEngine
             s_Held.Clear();
             s_Down.Clear();
             s_NextDown.Clear();
-            mousePosition = Vector3.zero;
         }
     }
 
@@ -221,12 +184,6 @@ namespace UnityEngine
             return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture);
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            string v = Get(key, "f");
-            return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture);
-        }
-
         public static string GetString(string key, string defaultValue = "")
         {
             return Get(key, "s") ?? defaultValue;
@@ -235,11 +192,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             Set(key, "i", value.ToString(CultureInfo.InvariantCulture));
-        }
-
-        public static void SetFloat(string key, float value)
-        {
-            Set(key, "f", value.ToString("R", CultureInfo.InvariantCulture));
         }
 
         public static void SetString(string key, string value)
@@ -289,27 +241,12 @@ namespace UnityEngine
             Write("[Log] ", message);
         }
 
-        public static void Log(object message, Object context)
-        {
-            Write("[Log] ", message);
-        }
-
         public static void LogWarning(object message)
         {
             Write("[Warning] ", message);
         }
 
-        public static void LogWarning(object message, Object context)
-        {
-            Write("[Warning] ", message);
-        }
-
         public static void LogError(object message)
-        {
-            Write("[Error] ", message);
-        }
-
-        public static void LogError(object message, Object context)
         {
             Write("[Error] ", message);
         }
@@ -355,12 +292,7 @@ namespace UnityEngine
     public sealed class HideInInspector : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public sealed class CreateAssetMenuAttribute : Attribute
-    {
-        public string menuName { get; set; }
-        public string fileName { get; set; }
-        public int order { get; set; }
-    }
+    public sealed class CreateAssetMenuAttribute : Attribute { }
 
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }

@@ -32,9 +32,6 @@ namespace UnityEngine
         // Exceptions thrown by scripts during messages and coroutines (the engine logs them and goes on).
         public static readonly List<Exception> Errors = new List<Exception>();
 
-        // Scene names by build index, for SceneManager.LoadScene(int).
-        public static readonly List<string> BuildScenes = new List<string> { "start" };
-
         // Set by Application.Quit().
         public static bool QuitRequested { get; internal set; }
 
@@ -323,7 +320,7 @@ namespace UnityEngine
             if (!s_Placeholders.TryGetValue((path, typeof(T)), out Object p))
             {
                 Texture2D texture = new Texture2D(2, 2);
-                p = typeof(T) == typeof(Texture2D) ? texture : Sprite.Create(texture, new Rect(0, 0, 2, 2), new Vector2(0.5f, 0.5f));
+                p = typeof(T) == typeof(Texture2D) ? texture : new Sprite();
                 p.name = texture.name = path;
                 s_Placeholders[(path, typeof(T))] = p;
             }
@@ -338,11 +335,6 @@ namespace UnityEngine
         public static void ReleaseKey(KeyCode key)
         {
             Input.Release(key);
-        }
-
-        public static void SetMouse(Vector3 position, bool down)
-        {
-            Input.SetMouse(position, down);
         }
 
         public static void SetScreen(int width, int height)

@@ -37,13 +37,6 @@ namespace UnityEngine
                 routine.m_Done = true;
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine co in EngineHost.s_Coroutines)
-                if (co.m_Owner == this && co.m_Stack.Count > 0 && co.m_Stack.ToArray()[co.m_Stack.Count - 1] == routine)
-                    co.m_Done = true;
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine co in EngineHost.s_Coroutines)
@@ -69,11 +62,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName)
         {
             EngineHost.s_Invokes.RemoveAll(i => i.owner == this && i.method == methodName);
-        }
-
-        public bool IsInvoking()
-        {
-            return EngineHost.s_Invokes.Exists(i => i.owner == this);
         }
 
         public bool IsInvoking(string methodName)
@@ -248,42 +236,5 @@ namespace UnityEngine
         }
 
         public override bool keepWaiting => !m_Predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-
-        public WaitWhile(Func<bool> predicate)
-        {
-            m_Predicate = predicate;
-        }
-
-        public override bool keepWaiting => m_Predicate();
-    }
-
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float m_Until = -1;
-
-        public WaitForSecondsRealtime(float time)
-        {
-            waitTime = time;
-        }
-
-        public float waitTime { get; set; }
-
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_Until < 0)
-                    m_Until = Time.realtimeSinceStartup + waitTime;
-                if (Time.realtimeSinceStartup < m_Until)
-                    return true;
-                m_Until = -1;
-                return false;
-            }
-        }
     }
 }

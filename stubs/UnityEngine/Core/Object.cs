@@ -81,11 +81,6 @@ namespace UnityEngine
             Destroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            EngineHost.DestroyNow(obj);
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.m_GameObject;
@@ -109,17 +104,6 @@ namespace UnityEngine
             return found.Count > 0 ? (T)found[0] : null;
         }
 
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            return EngineHost.FindLive(type).ToArray();
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            List<Object> found = EngineHost.FindLive(type);
-            return found.Count > 0 ? found[0] : null;
-        }
-
         // ---- Instantiate ----
 
         public static T Instantiate<T>(T original) where T : Object
@@ -130,36 +114,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             return (T)Clone(original, parent, false, null, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Clone(original, parent, worldPositionStays, null, null);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Clone(original, null, false, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Clone(original, parent, false, position, rotation);
-        }
-
-        public static Object Instantiate(Object original)
-        {
-            return Clone(original, null, false, null, null);
-        }
-
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Clone(original, parent, false, null, null);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Clone(original, null, false, position, rotation);
         }
 
         static Object Clone(Object original, Transform parent, bool worldStays, Vector3? position, Quaternion? rotation)
@@ -303,7 +257,5 @@ namespace UnityEngine
         }
 
         public string text => System.Text.Encoding.UTF8.GetString(m_Bytes);
-
-        public byte[] bytes => m_Bytes;
     }
 }

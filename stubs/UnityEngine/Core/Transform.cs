@@ -5,12 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space
-    {
-        World = 0,
-        Self = 1
-    }
-
     public class Transform : Component, IEnumerable
     {
         internal Vector3 m_LocalPosition = Vector3.zero;
@@ -47,8 +41,6 @@ namespace UnityEngine
 
         public Vector3 lossyScale => m_Parent is null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale);
 
-        public Vector3 up => rotation * Vector3.up;
-
         public Vector3 right => rotation * Vector3.right;
 
         public Vector3 forward => rotation * Vector3.forward;
@@ -80,22 +72,9 @@ namespace UnityEngine
             return new Vector3(s.x == 0 ? 0 : 1 / s.x, s.y == 0 ? 0 : 1 / s.y, s.z == 0 ? 0 : 1 / s.z);
         }
 
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
+        public void Rotate(Vector3 axis, float angle)
         {
-            Rotate(Quaternion.Euler(eulers), relativeTo);
-        }
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
-        {
-            Rotate(Quaternion.AngleAxis(angle, axis), relativeTo);
-        }
-
-        void Rotate(Quaternion q, Space relativeTo)
-        {
-            if (relativeTo == Space.Self)
-                m_LocalRotation = m_LocalRotation * q;
-            else
-                rotation = q * rotation;
+            m_LocalRotation = m_LocalRotation * Quaternion.AngleAxis(angle, axis);
         }
 
         // ---- hierarchy ----

@@ -56,10 +56,6 @@ namespace UnityEngine
 
         public string url { get; private set; }
 
-        public bool isDone => m_Done;
-
-        public float progress => m_Done ? 1f : 0f;
-
         public string error => m_Done ? m_Error : null;
 
         public byte[] bytes => m_Done ? m_Bytes : new byte[0];
@@ -82,11 +78,6 @@ namespace UnityEngine
             if (m_Body.Length > 0)
                 m_Body.Append('&');
             m_Body.Append(Uri.EscapeDataString(fieldName)).Append('=').Append(Uri.EscapeDataString(value ?? ""));
-        }
-
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, i.ToString());
         }
 
         public byte[] data => Encoding.UTF8.GetBytes(m_Body.ToString());

@@ -12,7 +12,6 @@ namespace UnityEngine
 
         public int value { get { return m_Mask; } set { m_Mask = value; } }
 
-        public static implicit operator int(LayerMask m) { return m.m_Mask; }
         public static implicit operator LayerMask(int v) { return new LayerMask { m_Mask = v }; }
 
         public static string LayerToName(int layer)

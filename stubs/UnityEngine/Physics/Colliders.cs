@@ -1,4 +1,4 @@
-// Stands in for UnityEngine's 3D physics components (Collider, BoxCollider, SphereCollider, Rigidbody): shapes placed in world space through the transform.
+// Stands in for UnityEngine's 3D physics components (Collider, BoxCollider, Rigidbody): shapes placed in world space through the transform.
 using System;
 
 namespace UnityEngine
@@ -15,7 +15,6 @@ namespace UnityEngine
         [SerializeField] bool m_Enabled = true;
         [SerializeField] bool m_IsTrigger;
 
-        public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
         public bool isTrigger { get { return m_IsTrigger; } set { m_IsTrigger = value; } }
 
         public Rigidbody attachedRigidbody
@@ -40,9 +39,6 @@ namespace UnityEngine
         [SerializeField] Vector3 m_Center;
         [SerializeField] Vector3 m_Size = Vector3.one;
 
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public Vector3 size { get { return m_Size; } set { m_Size = value; } }
-
         // An oriented box: the transform's rotation, the size scaled by lossyScale.
         internal override Shape3D GetShape()
         {
@@ -50,21 +46,6 @@ namespace UnityEngine
             Vector3 s = transform.lossyScale;
             Vector3 h = new Vector3(Math.Abs(m_Size.x * s.x), Math.Abs(m_Size.y * s.y), Math.Abs(m_Size.z * s.z)) * 0.5f;
             return new Shape3D(transform.TransformPoint(m_Center), new[] { q * Vector3.right, q * Vector3.up, q * Vector3.forward }, h, 0f);
-        }
-    }
-
-    public class SphereCollider : Collider
-    {
-        [SerializeField] Vector3 m_Center;
-        [SerializeField] float m_Radius = 0.5f;
-
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public float radius { get { return m_Radius; } set { m_Radius = value; } }
-
-        internal override Shape3D GetShape()
-        {
-            Vector3 s = transform.lossyScale;
-            return new Shape3D(transform.TransformPoint(m_Center), null, Vector3.zero, m_Radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))));
         }
     }
 

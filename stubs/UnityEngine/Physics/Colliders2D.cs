@@ -18,7 +18,6 @@ namespace UnityEngine
         [SerializeField] Vector2 m_Offset;
         [SerializeField] bool m_IsTrigger;
 
-        public Vector2 offset { get { return m_Offset; } set { m_Offset = value; } }
         public bool isTrigger { get { return m_IsTrigger; } set { m_IsTrigger = value; } }
 
         // The nearest Rigidbody2D on this object or a parent, as the engine attaches colliders to bodies.
@@ -44,8 +43,6 @@ namespace UnityEngine
     {
         [SerializeField] Vector2 m_Size = Vector2.one;
 
-        public Vector2 size { get { return m_Size; } set { m_Size = value; } }
-
         internal override Shape2D GetShape()
         {
             Vector2 h = m_Size * 0.5f;
@@ -56,8 +53,6 @@ namespace UnityEngine
     public class CircleCollider2D : Collider2D
     {
         [SerializeField] float m_Radius = 0.5f;
-
-        public float radius { get { return m_Radius; } set { m_Radius = value; } }
 
         internal override Shape2D GetShape()
         {
@@ -71,9 +66,6 @@ namespace UnityEngine
         [SerializeField] Vector2 m_Size = new Vector2(0.5f, 1f);
         [SerializeField] CapsuleDirection2D m_Direction;
 
-        public Vector2 size { get { return m_Size; } set { m_Size = value; } }
-        public CapsuleDirection2D direction { get { return m_Direction; } set { m_Direction = value; } }
-
         // Size scaled by the object, then a segment along the long axis with round caps.
         internal override Shape2D GetShape()
         {
@@ -83,20 +75,6 @@ namespace UnityEngine
             float r = (vertical ? s.x : s.y) * 0.5f, half = Math.Max(0f, (vertical ? s.y : s.x) * 0.5f - r);
             Vector2 c = World(Vector2.zero), axis = transform.rotation * (vertical ? Vector3.up : Vector3.right);
             return new Shape2D(new[] { c - axis * half, c + axis * half }, r);
-        }
-    }
-
-    public class PolygonCollider2D : Collider2D
-    {
-        [SerializeField] Vector2[] m_Points = { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, -0.5f), new Vector2(0.5f, 0.5f), new Vector2(-0.5f, 0.5f) };
-
-        public Vector2[] points { get { return (Vector2[])m_Points.Clone(); } set { m_Points = value != null ? (Vector2[])value.Clone() : new Vector2[0]; } }
-
-        internal override Shape2D GetShape()
-        {
-            Vector2[] w = new Vector2[m_Points.Length];
-            for (int i = 0; i < w.Length; i++) w[i] = World(m_Points[i]);
-            return new Shape2D(w, 0f);
         }
     }
 

@@ -39,11 +39,6 @@ namespace UnityEngine
             created = true;
             return created;
         }
-
-        public void Release()
-        {
-            created = false;
-        }
     }
 
     public sealed class Sprite : Object
@@ -51,23 +46,10 @@ namespace UnityEngine
         internal Sprite()
         {
         }
-
-        public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
-        {
-            return new Sprite { texture = texture, rect = rect, pivot = pivot };
-        }
     }
 
     public class Shader : Object
     {
-        public static Shader Find(string name)
-        {
-            return new Shader { name = name };
-        }
     }
 
     public class Material : Object

@@ -8,8 +8,6 @@ namespace UnityEngine
         [SerializeField]
         int m_SortingOrder;
         [SerializeField]
-        string m_SortingLayerName = "Default";
-        [SerializeField]
         Material m_Material;
         [NonSerialized]
         bool ownMaterial;
@@ -18,12 +16,6 @@ namespace UnityEngine
         {
             get { return m_SortingOrder; }
             set { m_SortingOrder = value; }
-        }
-
-        public string sortingLayerName
-        {
-            get { return m_SortingLayerName; }
-            set { m_SortingLayerName = value; }
         }
 
         // The first access gives this renderer its own copy of the shared material, so changing it leaves other renderers alone.
@@ -37,11 +29,6 @@ namespace UnityEngine
                     ownMaterial = true;
                 }
                 return m_Material;
-            }
-            set
-            {
-                m_Material = value;
-                ownMaterial = true;
             }
         }
     }

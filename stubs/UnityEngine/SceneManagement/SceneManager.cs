@@ -5,19 +5,17 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single = 0,
-        Additive = 1
+        Single = 0
     }
 
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     public static class SceneManager
     {
-        static Scene s_Active = new Scene { name = "start", buildIndex = 0 };
+        static Scene s_Active = new Scene { name = "start" };
         static Scene? s_Pending;
         static bool s_FirstLoaded;
 
@@ -31,13 +29,7 @@ namespace UnityEngine.SceneManagement
         // Takes effect at the end of the current frame.
         public static void LoadScene(string sceneName)
         {
-            s_Pending = new Scene { name = sceneName, buildIndex = EngineHost.BuildScenes.IndexOf(sceneName) };
-        }
-
-        public static void LoadScene(int sceneBuildIndex)
-        {
-            string name = sceneBuildIndex < EngineHost.BuildScenes.Count ? EngineHost.BuildScenes[sceneBuildIndex] : sceneBuildIndex.ToString();
-            s_Pending = new Scene { name = name, buildIndex = sceneBuildIndex };
+            s_Pending = new Scene { name = sceneName };
         }
 
         // The first scene counts as loaded on the first frame, after its objects woke and before their Start.
@@ -77,7 +69,7 @@ namespace UnityEngine.SceneManagement
 
         internal static void Reset()
         {
-            s_Active = new Scene { name = "start", buildIndex = 0 };
+            s_Active = new Scene { name = "start" };
             s_Pending = null;
             s_FirstLoaded = false;
             sceneLoaded = null;

@@ -30,7 +30,6 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick
         {
             get { return m_OnClick; }
-            set { m_OnClick = value; }
         }
 
         // A click reaches the listeners only while the button is active, enabled and interactable.
