@@ -99,12 +99,6 @@ namespace XLua
             return 1;
         }
 
-        public LuaTable NewTable()
-        {
-            state.NewTable();
-            return new LuaTable(state.Ref(LuaRegistry.Index), this);
-        }
-
         // Releases the Lua values of LuaTable/LuaFunction objects the C# garbage collector has dropped.
         public void Tick()
         {
@@ -200,20 +194,6 @@ namespace XLua
         {
             PCall("set", new object[] { key, value }, typeof(void));
         }
-
-        public object this[string field]
-        {
-            get
-            {
-                object value;
-                Get(field, out value);
-                return value;
-            }
-            set
-            {
-                Set(field, value);
-            }
-        }
     }
 
     public class LuaFunction : LuaBase
@@ -225,11 +205,6 @@ namespace XLua
         public object[] Call(params object[] args)
         {
             return PCall(null, args, null);
-        }
-
-        public void Action<T1>(T1 a1)
-        {
-            PCall(null, new object[] { a1 }, typeof(void));
         }
 
         public void Action<T1, T2>(T1 a1, T2 a2)

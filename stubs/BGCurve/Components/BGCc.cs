@@ -53,16 +53,6 @@ namespace BansheeGz.BGSpline.Components
             set { distance = Math.ClampDistance(value); }
         }
 
-        public float DistanceRatio
-        {
-            get
-            {
-                float total = Math.GetDistance();
-                return total > 0 ? Distance / total : 0;
-            }
-            set { Distance = Mathf.Clamp01(value) * Math.GetDistance(); }
-        }
-
         public Vector3 CalculatePosition()
         {
             return Math.CalcPositionByDistance(Distance);

@@ -8,18 +8,10 @@ namespace BansheeGz.BGSpline.Curve
 {
     public interface BGCurvePointI
     {
-        BGCurve Curve { get; }
-        Vector3 PositionLocal { get; set; }
-        Vector3 PositionLocalTransformed { get; set; }
         Vector3 PositionWorld { get; set; }
-        Vector3 ControlFirstLocal { get; set; }
-        Vector3 ControlFirstLocalTransformed { get; set; }
         Vector3 ControlFirstWorld { get; set; }
-        Vector3 ControlSecondLocal { get; set; }
-        Vector3 ControlSecondLocalTransformed { get; set; }
         Vector3 ControlSecondWorld { get; set; }
         BGCurvePoint.ControlTypeEnum ControlType { get; set; }
-        Transform PointTransform { get; set; }
     }
 
     // Positions are kept in the curve's local space; handles are offsets from the point

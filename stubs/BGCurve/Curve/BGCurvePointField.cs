@@ -24,7 +24,6 @@ namespace BansheeGz.BGSpline.Curve
             this.type = type;
         }
 
-        public BGCurve Curve { get { return curve; } }
         public string FieldName { get { return fieldName; } }
         public TypeEnum Type { get { return type; } }
 
