@@ -182,7 +182,6 @@ public class BulletBehaviour : MonoBehaviour
 
 		if (block)
 		{
-			Vector3 p1 = this.lockFish.transform.position;
 			if (lockFish)
 			{
 				if (!lockFish.gameObject.activeSelf || lockFish.isDead)
@@ -191,37 +190,6 @@ public class BulletBehaviour : MonoBehaviour
 					lockFish = null;
 				}
 			}
-			if (lockFish && lockFish.fishName == "雷龙")
-				p1 = lockFish.suodingObj.transform.parent.transform.position;
-			// cos and sin are the unit direction from the bullet to p1. If the bullet sits exactly
-			// on p1, the divisor is zero and both become NaN.
-			float cos = (p1.x - transform.position.x) / Mathf.Sqrt((transform.position.x - p1.x) * (transform.position.x - p1.x) + (transform.position.y - p1.y) * (transform.position.y - p1.y));
-
-			float sin = (p1.y - transform.position.y) / Mathf.Sqrt((transform.position.x - p1.x) * (transform.position.x - p1.x) + (transform.position.y - p1.y) * (transform.position.y - p1.y));
-			float tan = (p1.x - transform.position.x) / (p1.y - transform.position.y);
-			float d = Mathf.Acos(cos);
-			float angle = d * 180 / 3.14159f;
-			if (p1.y < transform.position.y)
-			{
-				if (p1.x < transform.position.x)
-				{
-					angle = angle - 180;
-				}
-				else
-				{
-					angle = angle + 180;
-				}
-			}
-
-			Vector3 tempVec = Vector3.zero;
-			// The step length is the current speed magnitude times the frame time. For example,
-			// speed (3,4) at 0.02 s moves 5 × 0.02 = 0.1 units toward the fish.
-			tempVec.x = transform.position.x + Mathf.Sqrt(curBulletSpeedX * curBulletSpeedX + curBulletSpeedY * curBulletSpeedY) * Time.deltaTime * cos;
-			tempVec.y = transform.position.y + Mathf.Sqrt(curBulletSpeedX * curBulletSpeedX + curBulletSpeedY * curBulletSpeedY) * Time.deltaTime * sin;
-
-		}
-		else
-		{
 		}
 
 	}
