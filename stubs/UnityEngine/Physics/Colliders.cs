@@ -19,15 +19,7 @@ namespace UnityEngine
 
         public Rigidbody attachedRigidbody
         {
-            get
-            {
-                for (Transform t = transform; t is not null; t = t.parent)
-                {
-                    Rigidbody rb = t.GetComponent<Rigidbody>();
-                    if (rb is not null) return rb;
-                }
-                return null;
-            }
+            get { return Contact<Collider>.Attached<Rigidbody>(transform); }
         }
 
         internal bool Usable { get { return m_Enabled && gameObject is not null && gameObject.activeInHierarchy; } }

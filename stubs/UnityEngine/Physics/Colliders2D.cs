@@ -23,15 +23,7 @@ namespace UnityEngine
         // The nearest Rigidbody2D on this object or a parent, as the engine attaches colliders to bodies.
         public Rigidbody2D attachedRigidbody
         {
-            get
-            {
-                for (Transform t = transform; t is not null; t = t.parent)
-                {
-                    Rigidbody2D rb = t.GetComponent<Rigidbody2D>();
-                    if (rb is not null) return rb;
-                }
-                return null;
-            }
+            get { return Contact<Collider2D>.Attached<Rigidbody2D>(transform); }
         }
 
         internal bool Usable { get { return enabled && gameObject is not null && gameObject.activeInHierarchy; } }

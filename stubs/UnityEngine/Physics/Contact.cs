@@ -17,6 +17,17 @@ namespace UnityEngine
             Trigger = trigger;
         }
 
+        // The nearest body of type T on the object or a parent, as the engine attaches colliders to bodies.
+        internal static T Attached<T>(Transform transform) where T : Component
+        {
+            for (Transform t = transform; t is not null; t = t.parent)
+            {
+                T rb = t.GetComponent<T>();
+                if (rb is not null) return rb;
+            }
+            return null;
+        }
+
         long Key { get { return ((long)A.GetInstanceID() << 32) | (uint)B.GetInstanceID(); } }
 
         // Sends to the collider's object and, if the body sits elsewhere, to the body's object, as the engine does.
