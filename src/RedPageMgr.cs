@@ -65,6 +65,7 @@ public class RedPageMgr : MonoBehaviour {
 			return;
 		}
 		bDiaoLuo = true;
+		index = 0;
 		count = count1;
 		typeName = typeName1;
 		dropType = Type;

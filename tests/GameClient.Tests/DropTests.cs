@@ -366,15 +366,21 @@ public class DropTests
         run(0.3f);
         Assert.False(tally.gameObject.activeSelf || count.gameObject.activeSelf);
         Near(new Vector3(0, 160, 0), tally.localPosition);
-        run(4f);
         Assert.Equal(25, spawns);
-        Assert.Equal(0, falling());
 
-        // Type 24 at double: the tally counts half, with the multiplier mark; DespawnAll clears the rain.
+        // The next rain, started before the last one's wave timer ran out at 5 s, drops its 25 pages too.
+        // Type 24 at double: the tally counts half, with the multiplier mark.
         mgr.SpawnRedPage(20, "ico_gold_1", 24, 2);
         run(1.6f);
         Assert.Equal("x10", count.text);
         Assert.True(mgr.multipleObj.activeSelf);
+        run(8f);
+        Assert.Equal(50, spawns);
+        Assert.Equal(0, falling());
+
+        // DespawnAll clears a falling rain.
+        mgr.SpawnRedPage(3, "ico_gold_1", 5, 1);
+        run(1.05f);
         Assert.Equal(10, falling());
         mgr.DespawnAll();
         Assert.Equal(0, falling());

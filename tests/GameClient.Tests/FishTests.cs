@@ -133,9 +133,9 @@ static class FishWorld
         return curve;
     }
 
-    public static FishInfo Info(string name, int rate = 40, int belongType = 1, string attackAudio = "", string dieAudio = "")
+    public static FishInfo Info(string name, int rate = 40, int belongType = 1, string attackAudio = "", string dieAudio = "", float speed = 8)
     {
-        return new FishInfo(name, FishType.Unknown, 0, belongType, 20, rate, new Vector2(6, 3.6f), 1, attackAudio, dieAudio);
+        return new FishInfo(name, FishType.Unknown, 0, belongType, 20, rate, new Vector2(6, 3.6f), speed, attackAudio, dieAudio);
     }
 
     public static FishBehaviour Spawn(int type, int index, FishInfo info, BGCurve path)
@@ -207,6 +207,14 @@ public class FishTests
         Assert.True(again.GetComponent<BoxCollider2D>().enabled);
         Assert.True(again.suodingObj.activeSelf);
         Assert.Equal(21, again.suodingObj.GetComponent<SpriteRenderer>().sortingOrder);
+
+        // Each fish swims at its FishInfo's speed, not its prefab's.
+        FishBehaviour fast = FishWorld.Spawn(5, 3, FishWorld.Info("小丑鱼", speed: 12), FishWorld.Path(-6, 1, 20, 1));
+        FishBehaviour slow = FishWorld.Spawn(5, 4, FishWorld.Info("小丑鱼", speed: 2), FishWorld.Path(-6, 2, 20, 2));
+        float fastX = fast.transform.position.x, slowX = slow.transform.position.x;
+        FishWorld.Run(1f);
+        Assert.Equal(12f, fast.transform.position.x - fastX, 1);
+        Assert.Equal(2f, slow.transform.position.x - slowX, 1);
         Assert.Empty(EngineHost.Errors);
     }
 
@@ -477,7 +485,14 @@ public class FishTests
         {
             joint = FishWorld.Child(joint, "joint" + i);
         }
-        FishBehaviour fish = FishWorld.Spawn((int)FishType.LLYY, 1, FishWorld.Info("雷龙"), null);
+        // One killed at 50 s leaves no age to the next life of the same object.
+        FishBehaviour first = FishWorld.Spawn((int)FishType.LLYY, 1, FishWorld.Info("雷龙"), FishWorld.Path(0, 0, 1, 0));
+        FishWorld.Run(50, 1);
+        first.Die();
+        FishWorld.Run(2, 0.1f);
+        Assert.False(FishWorld.Alive(first));
+        FishBehaviour fish = FishWorld.Spawn((int)FishType.LLYY, 2, FishWorld.Info("雷龙"), null);
+        Assert.Same(first, fish);
         Assert.Same(fish.transform.Find("SLCX_Long_joint1"), fish.suodingObj.transform.parent);
         Animator ani = fish.GetComponent<Animator>();
         FishWorld.Run(109, 1);

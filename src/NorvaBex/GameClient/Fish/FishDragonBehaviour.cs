@@ -129,6 +129,8 @@ namespace NorvaBex.GameClient.Fish
             isDying = false;
             isDead = false;
             hasShowed = false;
+            isOutScreen = false;
+            existenceTime = 0;
             fishInfo = _fishInfo;
             this.fishType = fishType;
             this.fishIndex = fishIndex;

@@ -40,6 +40,7 @@ namespace NorvaBex.GameClient.Fish
             fish.SetInfo(fishType, fishIndex, fishInfo, pathId);
             FishMovement fishMovement = go.GetComponent<FishMovement>();
             fishMovement.curve = curve;
+            fishMovement.SetSpeed(fishInfo.speed);
             fish.SetFishMovement(fishMovement);
             return fish;
         }
