@@ -144,6 +144,9 @@ public static class AlertDialog
         }
         inst.gameObject.SetActive(true);
         CanvasGSRoot.Get().gaussianBlur.enabled = true;
+        ui.btnSure.onClick.RemoveAllListeners();
+        ui.btnCancel.onClick.RemoveAllListeners();
+        ui.btnConfirm.onClick.RemoveAllListeners();
     }
     public static void Hide()
     {

@@ -141,7 +141,7 @@ public class SwitchCraftMgr : MB_Singleton<SwitchCraftMgr>
 
     public bool GetVerifiedInfoFlag()
     {
-        if (m_craftCfg != null)
+        if (m_craftCfg != null && m_craftCfg.ContainsKey("real_name_authentication"))
         {
             var obj = m_craftCfg["real_name_authentication"];
             // A missing or null value gives false instead of a failed cast.
@@ -154,7 +154,7 @@ public class SwitchCraftMgr : MB_Singleton<SwitchCraftMgr>
     ///rich获取域名改到该url
     public string GetBackUrl()
     {
-        if (m_craftCfg != null)
+        if (m_craftCfg != null && m_craftCfg.ContainsKey("proxyBackUrl"))
         {
             var obj = m_craftCfg["proxyBackUrl"];
             if (obj != null)

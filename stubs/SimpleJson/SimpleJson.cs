@@ -1,4 +1,5 @@
 // Stands in for SimpleJson: JsonObject, JsonArray and JSON reading/writing (handed to System.Text.Json).
+// A missing key throws on reading, as in the library.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,19 +11,8 @@ using System.Text.Json;
 
 namespace SimpleJson
 {
-    // A missing key reads as null.
     public class JsonObject : Dictionary<string, object>, IDictionary<string, object>
     {
-        public new object this[string key]
-        {
-            get
-            {
-                object value;
-                return TryGetValue(key, out value) ? value : null;
-            }
-            set { base[key] = value; }
-        }
-
         public override string ToString()
         {
             return SimpleJson.SerializeObject(this);

@@ -85,7 +85,7 @@ namespace GameClient.Tests
             // the server's showLog turns the log and the reporter on over the scene's own false
             Assert.True(logOn);
             SwitchCraftMgr sw = SwitchCraftMgr.Get();
-            Assert.True(sw.GetShowNotice() && !sw.GetMustUpdate() && sw.GetRankFlag());
+            Assert.True(sw.GetShowNotice() && !sw.GetMustUpdate() && sw.GetRankFlag() && !sw.GetVerifiedInfoFlag());
             Assert.Equal(3, sw.GetVipLevelRecruit());
             Assert.Equal("http://localhost:8080/client/check", sw.GetBackUrl());
 
@@ -272,6 +272,8 @@ namespace GameClient.Tests
             Assert.Equal(1, confirmed);
             Assert.False(Alert.gameObject.activeSelf || blur.enabled);
 
+            AlertDialog.ShowCommonQuestion("退出游戏?", answers.Add);
+            // a second question over the first: one click answers the second only
             AlertDialog.ShowCommonQuestion("退出游戏?", answers.Add);
             Assert.Equal("退出游戏?|确定|取消", Texts("InfoText", "btnSure/Text", "btnCancel/Text"));
             Click(Alert, "Bg/btnCancel");
