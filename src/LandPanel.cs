@@ -138,7 +138,7 @@ public class LandPanel : MB_Singleton<LandPanel> {
 			}
 			PlayerPrefs.Save();
 			string userName = PlayerPrefs.GetString("userName");
-			string pwd = PlayerPrefs.GetString("password");
+			string pwd = SecurityUtils.GetPrefsString("password");
 			if(isFirstLogin && !string.IsNullOrEmpty(userName) && !string.IsNullOrEmpty(pwd))
 			{
 				if(!CheckConnection())
@@ -383,12 +383,12 @@ public class LandPanel : MB_Singleton<LandPanel> {
 		switch (result) {
 		case 0:
 			PlayerPrefs.SetString ("userName", accountNumber);
-			PlayerPrefs.SetString ("password", password);
+			SecurityUtils.SetPrefsString ("password", password);
 			isFirstLogin = true;
 			int total = PlayerPrefs.GetInt(ACCOUNTRECORD_COUNT,0) + 1;
 			PlayerPrefs.SetInt(ACCOUNTRECORD_COUNT,total);
 			PlayerPrefs.SetString(ACCOUNTRECORD_NAME + total,accountNumber);
-			PlayerPrefs.SetString(ACCOUNTRECORD_PWD + total,password);
+			SecurityUtils.SetPrefsString(ACCOUNTRECORD_PWD + total,password);
 			SDKManager.Instance().logAction("REGISTER", string.Empty);
 
 			OnClickAcountBtn();

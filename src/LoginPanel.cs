@@ -58,7 +58,7 @@ public class LoginPanel : MonoBehaviour
     void show()
     {
         string userName = PlayerPrefs.GetString("userName");
-        string password = PlayerPrefs.GetString("password");
+        string password = SecurityUtils.GetPrefsString("password");
         if (userName != string.Empty)
         {
             m_UserNameInput.text = userName;
@@ -121,7 +121,7 @@ public class LoginPanel : MonoBehaviour
             return;
 
         PlayerPrefs.SetString("userName", username);
-        PlayerPrefs.SetString("password", pwd);
+        SecurityUtils.SetPrefsString("password", pwd);
 
         AddAccountRecord(username, pwd);
 
@@ -210,7 +210,7 @@ public class LoginPanel : MonoBehaviour
     void OnRecordItemSelect(int index)
     {
         m_UserNameInput.text = PlayerPrefs.GetString(ACCOUNTRECORD_NAME + index.ToString());
-        m_PasswordInput.text = PlayerPrefs.GetString(ACCOUNTRECORD_PWD + index.ToString());
+        m_PasswordInput.text = SecurityUtils.GetPrefsString(ACCOUNTRECORD_PWD + index.ToString());
         OnSwitchRecords();
     }
 
@@ -245,7 +245,7 @@ public class LoginPanel : MonoBehaviour
         {
             if(PlayerPrefs.GetString(ACCOUNTRECORD_NAME + i.ToString()).Equals(name))
             {
-                PlayerPrefs.SetString(ACCOUNTRECORD_PWD + i.ToString(), password);
+                SecurityUtils.SetPrefsString(ACCOUNTRECORD_PWD + i.ToString(), password);
                 find = true;
                 break;
             }
@@ -254,7 +254,7 @@ public class LoginPanel : MonoBehaviour
         {
             PlayerPrefs.SetInt(ACCOUNTRECORD_COUNT, ++m_accountRecordCount);
             PlayerPrefs.SetString(ACCOUNTRECORD_NAME + m_accountRecordCount.ToString(), name);
-            PlayerPrefs.SetString(ACCOUNTRECORD_PWD + m_accountRecordCount.ToString(), password);
+            SecurityUtils.SetPrefsString(ACCOUNTRECORD_PWD + m_accountRecordCount.ToString(), password);
         }
         PlayerPrefs.Save();
 

@@ -31,7 +31,7 @@ public class PhoneRegisterPanel : MonoBehaviour {
         if (result == 0)
         {
             PlayerPrefs.SetString("userName", userNameInputField.text);
-            PlayerPrefs.SetString("password", passwordInputField.text);
+            SecurityUtils.SetPrefsString("password", passwordInputField.text);
             gameObject.SetActive(false);
             loginPanel.gameObject.SetActive(true);
         }

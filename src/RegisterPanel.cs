@@ -195,7 +195,7 @@ public class RegisterPanel : MonoBehaviour {
         if (result == 0)
         {
             PlayerPrefs.SetString("userName", m_inputPhoneNumber.text);
-            PlayerPrefs.SetString("password", m_inputPassword.text);
+            SecurityUtils.SetPrefsString("password", m_inputPassword.text);
             OnClose();
             yield break;
         }

@@ -144,6 +144,30 @@ public class SecurityUtils : Singleton<SecurityUtils> {
     }
 
     /// <summary>
+    /// 本地保存加密后的字符串(如密码)
+    /// </summary>
+    public static void SetPrefsString(string key, string value)
+    {
+        PlayerPrefs.SetString(key, Get().Encrypto(value));
+    }
+
+    /// <summary>
+    /// 读取SetPrefsString保存的字符串, 加密前保存的明文原样返回
+    /// </summary>
+    public static string GetPrefsString(string key)
+    {
+        string value = PlayerPrefs.GetString(key);
+        try
+        {
+            return value == string.Empty ? value : Get().Decrypto(value);
+        }
+        catch (Exception e) when (e is FormatException || e is CryptographicException)
+        {
+            return value;
+        }
+    }
+
+    /// <summary>
     /// RSA加密
     /// </summary>
     public string Encry_RSA(string source)

@@ -60,9 +60,13 @@ namespace GameClient.Tests
             Assert.False(login.gameObject.activeSelf);
             Assert.Equal(user, scene.LoggedIn(scene.MainRole, n => n == user).GetString("Name"));
             Assert.Equal(user, PlayerPrefs.GetString("userName"));
-            Assert.Equal("secret1", PlayerPrefs.GetString("password"));
+            // the password is kept encrypted, and shown again when the panel reopens
+            Assert.NotEqual("secret1", PlayerPrefs.GetString("password"));
+            Assert.NotEqual("secret1", PlayerPrefs.GetString(LoginPanel.ACCOUNTRECORD_PWD + 1));
             Assert.Equal(1, PlayerPrefs.GetInt(LoginPanel.ACCOUNTRECORD_COUNT));
             Assert.Equal(user, PlayerPrefs.GetString(LoginPanel.ACCOUNTRECORD_NAME + 1));
+            login.gameObject.SetActive(true);
+            Assert.Equal("secret1", Field(login, "Content/Password/InputField"));
             Assert.Equal(1, PlayerPrefs.GetInt("t_dianjilogin"));
             Until(() => scene.Notified("LoginPanel.OnClickLoginBtn") == 1);
             Assert.Equal(1, scene.Notified("LoginPanel.OnClickLoginBtn"));
@@ -231,6 +235,7 @@ namespace GameClient.Tests
             scene.LoggedIn(scene.MainRole, n => n == user);
             Assert.Equal(user, PlayerPrefs.GetString("userName"));
             Assert.Equal(user, PlayerPrefs.GetString(LandPanel.ACCOUNTRECORD_NAME + PlayerPrefs.GetInt(LandPanel.ACCOUNTRECORD_COUNT)));
+            Assert.DoesNotContain("secret1", PlayerPrefs.GetString("password") + PlayerPrefs.GetString(LandPanel.ACCOUNTRECORD_PWD + PlayerPrefs.GetInt(LandPanel.ACCOUNTRECORD_COUNT)));
             scene.Land.StartRequestPhoneRegister(user, phone, "secret1", code);
             scene.Answer("该账号已被注册");
 
@@ -282,6 +287,7 @@ namespace GameClient.Tests
             Assert.False(panel.gameObject.activeSelf);
             Assert.Equal(phone, Field(scene.Login, "Content/Account/InputField"));
             Assert.Equal("abc123", Field(scene.Login, "Content/Password/InputField"));
+            Assert.NotEqual("abc123", PlayerPrefs.GetString("password"));
 
             panel.gameObject.SetActive(true);
             Type(panel, "Content/PhoneNumber", phone);
@@ -357,8 +363,8 @@ namespace GameClient.Tests
             Click(panel, "Content/LoginButton");
             Until(() => scene.Login.gameObject.activeSelf);
             Assert.False(panel.gameObject.activeSelf);
-            Assert.Equal(user, Field(scene.Login, "Content/Account/InputField"));
-            Assert.Equal("secret1", PlayerPrefs.GetString("password"));
+            Assert.Equal(user + "|secret1", Field(scene.Login, "Content/Account/InputField") + "|" + Field(scene.Login, "Content/Password/InputField"));
+            Assert.NotEqual("secret1", PlayerPrefs.GetString("password"));
 
             Click(scene.Login, "Content/Register");
             Click(panel, "Content/LoginButton");
