@@ -77,7 +77,8 @@ public class RedPageBehaviour : MonoBehaviour {
 			RedPageMgr.Get().Despawn(this);
 			RedPageMgr.Get().ShowGet(typeName);
 		});
-		// The sequence is created in Start, so calling this before Start has run leaves it null.
+		// Each flight gets its own sequence, since the one made earlier has already completed.
+		sequence = DOTween.Sequence();
 		sequence.Append(tween1);
 		sequence.Append(tween2);
 	}
@@ -156,5 +157,6 @@ public class RedPageBehaviour : MonoBehaviour {
 		tween1.Kill(false);
 		tween2.Kill(false);
 		tween3.Kill(false);
+		sequence.Kill(false);
 	}
 }
