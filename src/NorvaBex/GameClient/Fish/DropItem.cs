@@ -476,6 +476,7 @@ public class DropItem : MonoBehaviour
             Tween tween = (Tween)tweenList[i];
             tween.Kill();
         }
+        tweenList.Clear();
     }
 }
 }
