@@ -53,10 +53,10 @@ public class DropItem : MonoBehaviour
     private Vector3[] numsPos = { new Vector3(0.27f, 0f, 0f), new Vector3(0.07f, 0f, 0f), new Vector3(-0.17f, 0f, 0f), new Vector3(-0.37f, 0f, 0f) };
 
     /// <summary>
-    /// Per-instance counter for sorting layers; GetDropItemOrder keeps it between 10000 and 11000
-    /// so newer drops draw above older ones.
+    /// Counter for sorting layers shared by all drop items; GetDropItemOrder keeps it between 10000
+    /// and 11000 so newer drops draw above older ones.
     /// </summary>
-    private int order = 10000;
+    private static int order = 10000;
     private int itemType = 1;
 
     /// <summary>
