@@ -92,7 +92,7 @@ public class DropItem : MonoBehaviour
                                                          "Assets/Art/ZZTextures/Mahjong/ico_mahjong_03",
                                                          "Assets/Art/ZZTextures/Mahjong/ico_mahjong_04",
                                                          "Assets/Art/ZZTextures/Mahjong/ico_mahjong_05",
-                                                         "Assets/Art/ZZTextures/Mahjong/ico_mahjong_05",
+                                                         "Assets/Art/ZZTextures/Mahjong/ico_mahjong_06",
                                                          "Assets/Art/ZZTextures/Mahjong/ico_mahjong_07",
                                                          "Assets/Art/ZZTextures/icon/ico_huolingshi_02",
                                                          "Assets/Art/ZZTextures/icon/ico_artillery_10_fragment",
