@@ -322,7 +322,7 @@ public class LandPanel : MB_Singleton<LandPanel> {
 		var form = new WWWForm();
 		form.AddField("data", args);
 
-		WWW www = new WWW(URLManager.Get().GetLoginUrl() + "/forgetPassword",form);
+		using WWW www = new WWW(URLManager.Get().GetLoginUrl() + "/forgetPassword",form);
 		yield return www;
 		if (www.error != null) {
 			AlertDialog.ShowConfirm("找回密码失败，请稍后重试",null);
@@ -371,7 +371,7 @@ public class LandPanel : MB_Singleton<LandPanel> {
 		var form = new WWWForm();
 		form.AddField("data", args);
 
-		WWW www = new WWW(URLManager.Get().GetLoginUrl() + "/phoneRegByAuthCode",form);
+		using WWW www = new WWW(URLManager.Get().GetLoginUrl() + "/phoneRegByAuthCode",form);
 		yield return www;
 		if (www.error != null) {
 			AlertDialog.ShowConfirm("注册失败，请稍后重试",null);

@@ -30,7 +30,6 @@ public class RegisterPanel : MonoBehaviour {
             if (m_isInResendCutdown)
             {
                 m_second = 0.0f;
-                m_startTime = 0.0f;
             }
         }
     }
@@ -181,7 +180,7 @@ public class RegisterPanel : MonoBehaviour {
         });
         var form = new WWWForm();
         form.AddField("data", args);
-        var www = new WWW(MB_Singleton<URLManager>.Get().GetLoginUrl() + "/phoneRegByAuthCode", form);
+        using var www = new WWW(MB_Singleton<URLManager>.Get().GetLoginUrl() + "/phoneRegByAuthCode", form);
         yield return www;
         if (www.error != null)
         {

@@ -31,7 +31,6 @@ public class RetrievePanel : MonoBehaviour
             if (m_isInResendCutdown)
             {
                 m_second = 0.0f;
-                m_startTime = 0.0f;
             }
         }
     }
@@ -178,7 +177,7 @@ public class RetrievePanel : MonoBehaviour
         });
         var form = new WWWForm();
         form.AddField("data", args);
-        var www = new WWW(MB_Singleton<URLManager>.Get().GetLoginUrl() + "/forgetPassword", form);
+        using var www = new WWW(MB_Singleton<URLManager>.Get().GetLoginUrl() + "/forgetPassword", form);
         yield return www;
         if (www.error != null)
         {

@@ -58,7 +58,7 @@ public static class SuperUtils
     public static string GetKeFuMessage(string url)
     {
         string body = null;
-        WebClient MyWebClient = new WebClient();
+        using WebClient MyWebClient = new WebClient();
         MyWebClient.Credentials = CredentialCache.DefaultCredentials;
 
         Byte[] pageData = MyWebClient.DownloadData(url); //从指定网站下载数据

@@ -32,7 +32,7 @@ public class SwitchCraftMgr : MB_Singleton<SwitchCraftMgr>
                             + platForm + "/"
                             + Application.version + "/switchCraft.txt?" + System.DateTime.Now.Ticks;
         Debug.Log("SwitchCrafturl url = " + _url);
-        WWW www = new WWW(_url);
+        using WWW www = new WWW(_url);
         yield return www;
         // allOk turns true after success or failure, so it marks completion and not a valid
         // config.

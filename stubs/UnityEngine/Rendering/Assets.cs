@@ -39,6 +39,11 @@ namespace UnityEngine
             created = true;
             return created;
         }
+
+        public void Release()
+        {
+            created = false;
+        }
     }
 
     public sealed class Sprite : Object
