@@ -309,7 +309,7 @@ public class BulletBehaviour : MonoBehaviour
 
 					FishNetMgr.Get().SpawnNet(new Vector3(targetPos.x, targetPos.y, targetPos.z - 2), bulletType);
 					BulletHitFishByLock(transform.position, _fish.transform.transform.gameObject);
-
+					return;
 				}
 			}
 			RaycastHit hittwo;
@@ -324,12 +324,12 @@ public class BulletBehaviour : MonoBehaviour
 				{
 					if (fishGo.transform.GetComponent<FishBehaviour>())
 						break;
-					if (fishGo.transform.parent.transform.gameObject == null)
+					if (fishGo.transform.parent == null)
 						break;
 					fishGo = fishGo.transform.parent.transform.gameObject;
 				}
 				FishBehaviour _tempfish = FishMgr.Get().GetFishByObj(fishGo);
-				if (_tempfish.fishIndex == lockFish.fishIndex)
+				if (_tempfish != null && _tempfish.fishIndex == lockFish.fishIndex)
 				{
 					_fishtwo = _tempfish;
 				}
@@ -348,7 +348,7 @@ public class BulletBehaviour : MonoBehaviour
 		else
 		{
 			// In free flight, the first fish touched in either the 2D or the 3D physics casts
-			// triggers the net and the hit report.
+			// triggers the net and the hit report; a 2D hit ends the check.
 			RaycastHit2D hit = Physics2D.CircleCast(transform.position, 0.35f, Vector3.zero, 0, LayerMask.GetMask("Layer8"));
 			if (hit.transform != null)
 			{
@@ -358,7 +358,7 @@ public class BulletBehaviour : MonoBehaviour
 				}
 				FishNetMgr.Get().SpawnNet(new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z - 2), bulletType);
 				BulletHitFish(transform.position, hit.transform.transform.gameObject);
-
+				return;
 			}
 
 			RaycastHit hittwo;
@@ -425,7 +425,7 @@ public class BulletBehaviour : MonoBehaviour
 			{
 				if (fishGo.transform.GetComponent<FishBehaviour>())
 					break;
-				if (fishGo.transform.parent.transform.gameObject == null)
+				if (fishGo.transform.parent == null)
 					break;
 				fishGo = fishGo.transform.parent.transform.gameObject;
 			}

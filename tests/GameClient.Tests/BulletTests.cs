@@ -34,6 +34,15 @@ public sealed class BulletTests : IDisposable
         return fish;
     }
 
+    // A root-level 3D collider on the fish layer with no fish on it.
+    static GameObject Layer8Box(Vector3 pos)
+    {
+        GameObject box = new GameObject("Box") { layer = 8 };
+        box.AddComponent<BoxCollider>();
+        box.transform.position = pos;
+        return box;
+    }
+
     static Color Body(FishBehaviour fish)
     {
         return fish.transform.Find("fish_body").GetComponent<SpriteRenderer>().color;
@@ -60,13 +69,19 @@ public sealed class BulletTests : IDisposable
         Assert.Equal(hits, GunWorld.Sent("4 HIT_FISH"));
 
         FishBehaviour fish = Fish(7, new Vector3(start.x, 0, 0));
+        // a 3D body beside its 2D one; a root-level 3D collider on the fish layer, no fish, in the net's reach
+        GameObject body = GunWorld.Node(fish.transform, "Body3D", typeof(BoxCollider));
+        body.layer = 8;
+        body.transform.localPosition = new Vector3(0, 0, 1);
+        Layer8Box(new Vector3(start.x + 1.1f, 0, 2));
         LoginScene.Until(() => mine.Count == 0);
         Assert.False(bullet.gameObject.activeSelf);
+        Assert.Equal(1, PoolManager.Pools["FishNet"].transform.childCount);
         Transform net = PoolManager.Pools["FishNet"].transform.GetChild(0);
         Assert.True(net.gameObject.activeSelf);
         GunWorld.Near(new Vector3(start.x, 0.85f, net.position.z), net.position, 0.2f);
         Assert.Equal(Tint, Body(fish));
-        Assert.Contains("hit 1", FishWorld.Heard);
+        Assert.Single(FishWorld.Heard, "hit 1");
         LoginScene.Until(() => GunWorld.Sent("4 HIT_FISH") == hits + 1);
         Assert.Contains("{ \"BulletIndex\": " + bullet.bulletIndex + ", \"HitCount\": 1, \"FishIndex\": [ 7 ], \"Owner\": \"-1\" }",
             GunWorld.Last("4 HIT_FISH"));
@@ -83,6 +98,7 @@ public sealed class BulletTests : IDisposable
         int hits = GunWorld.Sent("4 HIT_FISH");
 
         FishBehaviour fish = Fish(3, gun.gunObj.transform.position + new Vector3(3, 3, 0));
+        GameObject box = Layer8Box(fish.transform.position + new Vector3(0, 0, 2));
         gun.LockFish(fish);
         // fired away to the left, it turns to the locked fish
         gun.DoFire(gun.index, 90, false, true);
@@ -93,6 +109,7 @@ public sealed class BulletTests : IDisposable
         LoginScene.Until(() => GunWorld.Sent("4 HIT_FISH") == hits + 1);
         Assert.Contains("\"FishIndex\": [ 3 ], \"Owner\": \"-1\"", GunWorld.Last("4 HIT_FISH"));
         gun.UnLockFish();
+        UnityEngine.Object.Destroy(box);
 
         // another player's bullet: this client reports its hit only while the server names it the bullet's overtaker
         Vector3 from = other.firePosition.transform.position;
