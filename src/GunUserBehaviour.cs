@@ -559,7 +559,7 @@ public class GunUserBehaviour : MonoBehaviour {
             // For the main player GoldDiff is subtracted from the shown value only. curGoldNum
             // below keeps the raw server Gold. Example: Gold 10000 with GoldDiff 300 shows "9,700"
             // and stores 10000. Other seats use a delt of 0.
-            userGold.text = (uidObj.GetLong("Gold") - delt).ToString("###,###");
+            userGold.text = (uidObj.GetLong("Gold") - delt).ToString("#,##0");
         }
         curGoldNum = uidObj.GetLong("Gold");
         pochanShow(userGold.text);
@@ -623,14 +623,15 @@ public class GunUserBehaviour : MonoBehaviour {
         // value 300, GoldDiff 200 stores 4700 and shows "4,500". It assumes SetGunUserInfo has
         // already set uidObj.
         long stage = Math.Max(0, (curGoldNum - curGunValue));
-        // The zero test reads the server Gold, not stage. This method never refreshes the
+        // The zero test reads the server Gold, not stage; a shown balance of 0 also shows the
         // bankruptcy marker.
         if (uidObj.GetLong("Gold") == 0) {
             userGold.text = "0";
         } else {
-            userGold.text = (Math.Max(0, (stage - delt))).ToString("###,###");
+            userGold.text = (Math.Max(0, (stage - delt))).ToString("#,##0");
         }
         curGoldNum = stage;
+        pochanShow(userGold.text);
     }
 
     public void UpdateGoldCorrect() {
@@ -643,8 +644,9 @@ public class GunUserBehaviour : MonoBehaviour {
         } else {
             // Redraws from curGoldNum without changing it, so shots already spent through
             // ChangeCoin stay deducted. Unlike ChangeCoin, there is no clamp at zero here.
-            userGold.text = (curGoldNum - delt).ToString("###,###");
+            userGold.text = (curGoldNum - delt).ToString("#,##0");
         }
+        pochanShow(userGold.text);
     }
     public void UpdateScore(NetObject player, string cb) {
         if (uidObj == null) {
@@ -687,8 +689,7 @@ public class GunUserBehaviour : MonoBehaviour {
     }
     /// <summary>
     /// The "Pochan" marker is looked up under the parent, not inside this panel. It shows only for
-    /// the literal "0" written by the zero branches. Any other text, including a negative value,
-    /// hides it.
+    /// the text "0". Any other text, including a negative value, hides it.
     /// </summary>
     void pochanShow(string str) {
         if (str == "0") {

@@ -33,7 +33,7 @@ public class DropTests
         {
             GameObject seat = new GameObject("Gun" + (i + 1));
             seat.transform.position = new Vector3(-6 + 4 * i, -3, 0);
-            foreach (string path in new[] { "Gun/GunObj/SkillAnNiu", "Gun/GunObj/FirePosition", "Gun/EffectRoot", "UserInfo/Currency/crystal/icon", "UserInfo/VIP" })
+            foreach (string path in new[] { "Gun/GunObj/SkillAnNiu", "Gun/GunObj/FirePosition", "Gun/EffectRoot", "Pochan", "UserInfo/Currency/crystal/icon", "UserInfo/VIP" })
             {
                 Node(seat, path);
             }

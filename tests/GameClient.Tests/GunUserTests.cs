@@ -58,6 +58,19 @@ public sealed class GunUserTests : IDisposable
         BulletMgr.Get().FireToService(1, 0);
         LoginScene.Until(() => me.GetLong("Gold") == gold - bet);
         Assert.Equal(gold - bet, user.curGoldNum);
+        // spent down to the coin still flying in: "0" and the bankruptcy marker, from a shot and from the server's Gold
+        FishActionMgr.Get().GoldDiff = gold - 2 * bet;
+        user.ChangeCoin(bet);
+        Assert.Equal("0", user.userGold.text);
+        Assert.True(gun.transform.Find("Pochan").gameObject.activeSelf);
+        FishActionMgr.Get().GoldDiff = 0;
+        user.UpdateGoldCorrect();
+        Assert.False(gun.transform.Find("Pochan").gameObject.activeSelf);
+        FishActionMgr.Get().GoldDiff = 500;
+        GunWorld.Push(me, "Gold", 500);
+        Assert.Equal("0", user.userGold.text);
+        Assert.True(gun.transform.Find("Pochan").gameObject.activeSelf);
+        FishActionMgr.Get().GoldDiff = 0;
 
         LoginScene.Click(user.headButton);
         Assert.Contains("open UserInfoPanel", FishWorld.Heard);
