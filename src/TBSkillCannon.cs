@@ -63,7 +63,7 @@ public class TBSkillCannon : BaseFunctionCannon
 		m_textCounter.SetActive (isPlayer ? true : false);
 		_cannonBehaviour.ShowPrepareFireEffect ();
 
-		_currentCounterTime = 0f;
+		_currentCounterTime = 5f;
 		// The prepare flag stays set until the countdown ends and is cleared just before the real
 		// fire.
 		_cannonBehaviour.isPrepareFiring = true;
