@@ -20,8 +20,8 @@ public class XKBullentBehaviour : MonoBehaviour
 	private float _speed = 1;
 	private float xDistance = 1;
 	/// <summary>
-	/// True only on other players' cannons after they start firing, so their meter drains here
-	/// without server ticks.
+	/// True only on other players' cannons from their start of firing to their close, so their
+	/// meter drains here without server ticks.
 	/// </summary>
 	private bool PowerChange = false;      //判断是玩家还是其他人
 
@@ -75,9 +75,8 @@ public class XKBullentBehaviour : MonoBehaviour
 				m_closeFapao = true;
 				PlayEffect(3);
 			}
-            // Only ends after firing has begun; a meter that runs out before firing keeps counting
-            // down without leaving.
-            if (_currentShowTime <= 0 && hasFapao == true)
+            // Ends once, on the frame the meter runs out, whether or not firing has begun.
+            if (_currentShowTime <= 0 && _currentShowTime + Time.deltaTime * _speed > 0)
             {
 				hasFapao = false;
                 _CannonParent.SendToServeinit(0,false,true,false);
@@ -120,6 +119,7 @@ public class XKBullentBehaviour : MonoBehaviour
 	}
 	public void ClosePart()     //别人的霹雳炮关闭
 	{
+		PowerChange = false;
 		_CannonParent.SetPowerShow(0);
 		PlayEffect(3);
 	}
