@@ -126,9 +126,6 @@ public class GunBehaviour : MonoBehaviour
 		touziTran = transform.Find("UserInfo/DiceText");
 		tfSkillTipLayout = transform.Find("Gun/Layout");
 
-		if (autoEffect)
-			Utilss.SetActive(autoEffect, false);
-
 		//技能特效层
 		effectRoot = transform.Find("Gun/EffectRoot");
 
@@ -140,6 +137,8 @@ public class GunBehaviour : MonoBehaviour
 			autoEffect = transform.Find("OverGunUI/ButtonDecrease/Icon/zidongliuguangeffect_01");
 
 		}
+		if (autoEffect)
+			Utilss.SetActive(autoEffect, false);
 	}
 
 	public void ShowAutoEffect(bool bShow)
@@ -931,11 +930,11 @@ public class GunBehaviour : MonoBehaviour
 		yield return new WaitForSeconds(2f);
 		if (uidObj == null)
 		{
-			yield return null;
+			yield break;
 		}
 		if ((object)player != uidObj)
 		{
-			yield return null;
+			yield break;
 		}
 		if (index == NetObjMgr.Instance.GetMainRole().GetShort("SeatID", 0) + 1 && (bool)NetObjMgr.Instance.GetMainRole().GetValue("BatterySkill"))
 		{
@@ -1159,8 +1158,10 @@ public class GunBehaviour : MonoBehaviour
 		{
 			return;
 		}
-		// Unlike Set, the indexer throws KeyNotFoundException if the skin id is not in the table.
-		gunPiFuIndex = SkinIndexMgr.Get().GunIndexBySkinId[uidObj.GetInt("BatteryInUse")] + 1;
+		// As in Set, an unknown skin id leaves 0, so skin 1 is used.
+		int piFuIndex = 0;
+		SkinIndexMgr.Get().GunIndexBySkinId.TryGetValue(uidObj.GetInt("BatteryInUse"), out piFuIndex);
+		gunPiFuIndex = piFuIndex + 1;
 		if (gunPiFuIndex < 0)
 		{
 			return;
