@@ -77,14 +77,14 @@ public class ResolutionMgr : MonoBehaviour
         float scaleY = 1;
         adaptionScaleY = scaleY;
 
-        // The copy keeps the format settings of the serialized texture; only its size follows the
-        // screen.
         // The texture made for the previous size is released; the serialized one is only copied.
         RenderTexture oldRT = CanvasGSRoot.Get().UICamera.targetTexture;
         if (oldRT != null && oldRT != m_RenderTexture)
         {
             oldRT.Release();
         }
+        // The copy keeps the format settings of the serialized texture; only its size follows the
+        // screen.
         RenderTexture currentRT = new RenderTexture(m_RenderTexture);
         currentRT.width = Screen.width;
         currentRT.height = Screen.height ;
