@@ -40,7 +40,7 @@ public class SwitchCraftMgr : MB_Singleton<SwitchCraftMgr>
         if (www.error != null)
         {    
             Debug.LogError("GetSwitchCraft www.error = " + www.error);
-            MB_Singleton<StartScene>.Get().reporter.SetActive(MB_Singleton<StartScene>.Get().showLog);
+            StartScene.Get().reporter.SetActive(StartScene.Get().showLog);
         }
         else
         {
@@ -52,9 +52,9 @@ public class SwitchCraftMgr : MB_Singleton<SwitchCraftMgr>
 
             // Logging stays on if either the server flag or the local StartScene setting asks for
             // it.
-            bool flag = GetShowLog() || MB_Singleton<StartScene>.Get().showLog;
-            Debug.unityLogger.logEnabled = flag;
-            MB_Singleton<StartScene>.Get().reporter.SetActive(flag);
+            bool showLog = GetShowLog() || StartScene.Get().showLog;
+            Debug.unityLogger.logEnabled = showLog;
+            StartScene.Get().reporter.SetActive(showLog);
 
         }
 
@@ -65,58 +65,58 @@ public class SwitchCraftMgr : MB_Singleton<SwitchCraftMgr>
     /// </summary>
     public bool GetMustUpdate()
     {
-        bool flag = false;
+        bool mustUpdate = false;
         if (m_craftCfg!=null)
         {
-            flag = (bool)m_craftCfg["mustUpdate"];
+            mustUpdate = (bool)m_craftCfg["mustUpdate"];
         }
-        return flag;
+        return mustUpdate;
     }
 
     public bool GetShowNotice()
     {
-        bool flag = false;
+        bool showNotice = false;
         if (m_craftCfg != null)
         {
-            flag = (bool)m_craftCfg["showNotice"];
+            showNotice = (bool)m_craftCfg["showNotice"];
         }
-        return flag;
+        return showNotice;
     }
     public bool GetShowLog()
     {
-        bool flag = false;
+        bool showLog = false;
         if (m_craftCfg != null)
         {
-            flag = (bool)m_craftCfg["showLog"];
+            showLog = (bool)m_craftCfg["showLog"];
         }
-        return flag;
+        return showLog;
     }
     public bool GetShowOneYuan()
     {
-        bool flag = false;
+        bool showOneYuan = false;
         if (m_craftCfg != null)
         {
-            flag = (bool)m_craftCfg["showOneYuan"];
+            showOneYuan = (bool)m_craftCfg["showOneYuan"];
         }
-        return flag;
+        return showOneYuan;
     }
     public bool GetShowExchangeCard()
     {
-        bool flag = false;
+        bool showExchangeCard = false;
         if (m_craftCfg != null)
         {
-            flag = (bool)m_craftCfg["showExchangeCard"];
+            showExchangeCard = (bool)m_craftCfg["showExchangeCard"];
         }
-        return flag;
+        return showExchangeCard;
     }
     public bool GetShowRecruit()
     {
-        bool flag = false;
+        bool showRecruit = false;
         if (m_craftCfg != null)
         {
-            flag = (bool)m_craftCfg["showRecruit"];
+            showRecruit = (bool)m_craftCfg["showRecruit"];
         }
-        return flag;
+        return showRecruit;
     }
     public int GetVipLevelRecruit()
     {
