@@ -15,7 +15,7 @@ public class CanvasGSRoot : MB_Singleton<CanvasGSRoot>
     public GaussianBlur gaussianBlur;
     private void Awake()
     {
-        MB_Singleton<CanvasGSRoot>.SetInstance(this);
+        SetInstance(this);
     }
     private void Start()
     {

@@ -16,6 +16,6 @@ public class CanvasTopRoot : MB_Singleton<CanvasTopRoot>
     public RawImage m_RawImage;
     private void Awake()
     {
-        MB_Singleton<CanvasTopRoot>.SetInstance(this);
+        SetInstance(this);
     }
 }
