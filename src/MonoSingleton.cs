@@ -17,29 +17,29 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T> {
     /// </summary>
     private static void CreateInstance() {
         // 判断实例是否已创建
-        if (null != MonoSingleton<T>._instance)
-            MonoSingleton<T>.isInstance = true;
+        if (null != _instance)
+            isInstance = true;
 
         // 实例已创建,返回
-        if (!MonoSingleton<T>.isInstance) { // 创建实例
+        if (!isInstance) { // 创建实例
             // Outside play mode nothing is created, and Instance returns null if no instance was
             // set.
             if (!Application.isPlaying) {
                 return;
             }
-            if (null == MonoSingleton<T>._instance) {
+            if (null == _instance) {
                 // A component already in the scene is preferred over creating a new GameObject.
-                MonoSingleton<T>._instance = FindObjectOfType<T>(); // 查找场景中任务匹配对象
-                if (null == MonoSingleton<T>._instance) {
-                    MonoSingleton<T>._instance =
+                _instance = FindObjectOfType<T>(); // 查找场景中任务匹配对象
+                if (null == _instance) {
+                    _instance =
                             new GameObject(typeof(T) + "").AddComponent<T>(); // 场景中未存在,自创建一个GameObject
                 }
             }
-            MonoSingleton<T>._instance.Init();
+            _instance.Init();
             // This keeps the object across scene loads, so a scene copy found later is not
             // replaced.
-            DontDestroyOnLoad(MonoSingleton<T>._instance); // 防止被释放,让该管理者永时存在
-            MonoSingleton<T>.isInstance = true;
+            DontDestroyOnLoad(_instance); // 防止被释放,让该管理者永时存在
+            isInstance = true;
         }
     }
 
