@@ -20,19 +20,19 @@ public class Coroutine_Runner : MonoBehaviour
 
     void OnDestroy()
     {
-        base.StopAllCoroutines();
+        StopAllCoroutines();
         _instance = null;
     }
 
     public void YieldAndCallback(object to_yield, Action callback)
     {
-        base.StartCoroutine(CoBody(to_yield, callback));
+        StartCoroutine(CoBody(to_yield, callback));
     }
 
     IEnumerator CoBody(object to_yield, Action callback)
     {
         if (to_yield is IEnumerator)
-            yield return base.StartCoroutine((IEnumerator)to_yield);
+            yield return StartCoroutine((IEnumerator)to_yield);
         else
             yield return to_yield;
         if (callback != null)
