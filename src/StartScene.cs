@@ -38,7 +38,7 @@ public class StartScene : MB_Singleton<StartScene>
         CommonLoadingPanel.Get().ShowSplash(false);
     }
 
-    private void _sceneLoaded(Scene arg0, LoadSceneMode arg1)
+    private void _sceneLoaded(Scene scene, LoadSceneMode mode)
     {
         StartCoroutine(IE_WaitSomething());
     }
