@@ -93,7 +93,7 @@ public class LoginPanel : MonoBehaviour
 
     bool CheckConnection()
     {
-        if(SuperUtils.GetRunEnviroment() != (int)RunEnviromentType.Editor && Application.internetReachability != NetworkReachability.ReachableViaLocalAreaNetwork  && 
+        if(SuperUtils.GetRunEnviroment() != RunEnviromentType.Editor && Application.internetReachability != NetworkReachability.ReachableViaLocalAreaNetwork  && 
            Application.internetReachability != NetworkReachability.ReachableViaCarrierDataNetwork)
         {
             AlertDialog.ShowConfirm("网络已中断，检查您的网络是否已连接上！");
