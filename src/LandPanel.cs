@@ -34,10 +34,10 @@ public class LandPanel : MB_Singleton<LandPanel> {
             }else{
                 LoginTypeInfo info = new LoginTypeInfo();
 
-                info.account = (bool)Utilss.GetBool(json, "account");
-                info.quick = (bool)Utilss.GetBool(json, "quick");
-                info.qq = (bool)Utilss.GetBool(json, "qq");
-                info.wx = (bool)Utilss.GetBool(json, "wx");
+                info.account = Utilss.GetBool(json, "account");
+                info.quick = Utilss.GetBool(json, "quick");
+                info.qq = Utilss.GetBool(json, "qq");
+                info.wx = Utilss.GetBool(json, "wx");
 
                 GlobalCSharpCallLua.Get().DoLoginBtnBck(info);
             }
@@ -52,14 +52,14 @@ public class LandPanel : MB_Singleton<LandPanel> {
     		return;
     	}
 
-    	string lastType = PlayerPrefs.GetString("LoginType", string.Empty);;
+    	string lastType = PlayerPrefs.GetString("LoginType", string.Empty);
     	string nextType = string.Empty;
     	
 
-    	bool account = (bool)Utilss.GetBool(jsonLogintype, "account");
-        bool quick = (bool)Utilss.GetBool(jsonLogintype, "quick");
-        bool qq = (bool)Utilss.GetBool(jsonLogintype, "qq");
-        bool wx = (bool)Utilss.GetBool(jsonLogintype, "wx");
+    	bool account = Utilss.GetBool(jsonLogintype, "account");
+        bool quick = Utilss.GetBool(jsonLogintype, "quick");
+        bool qq = Utilss.GetBool(jsonLogintype, "qq");
+        bool wx = Utilss.GetBool(jsonLogintype, "wx");
 
         if(lastType.Equals("account")){
         	nextType = "wx";
@@ -330,7 +330,7 @@ public class LandPanel : MB_Singleton<LandPanel> {
 		}
 
 		JsonObject json = (JsonObject)SimpleJson.SimpleJson.DeserializeObject (www.text);
-		int result = int.Parse (((object)json ["result"]).ToString ());
+		int result = int.Parse (json ["result"].ToString ());
 		switch (result) {
 		case 0:
 			AlertDialog.ShowConfirm("找回密码成功");
@@ -379,7 +379,7 @@ public class LandPanel : MB_Singleton<LandPanel> {
 		}
 
 		JsonObject json = (JsonObject)SimpleJson.SimpleJson.DeserializeObject (www.text);
-		int result = int.Parse (((object)json ["result"]).ToString ());
+		int result = int.Parse (json ["result"].ToString ());
 		switch (result) {
 		case 0:
 			PlayerPrefs.SetString ("userName", accountNumber);
