@@ -95,7 +95,7 @@ public static class Utilss {
     public static void ForEach<TKey, TValue>(this Dictionary<TKey, TValue> target, Action<TKey, TValue> action) {
         // Values are looked up by key on each step, so the action must not add or remove keys
         // while this runs.
-        foreach (var l_key in target.Keys) action(l_key, target[l_key]);
+        foreach (var key in target.Keys) action(key, target[key]);
     }
 
     public static void ForEach(this JsonObject target, Action<string, object> action) {
@@ -132,10 +132,8 @@ public static class Utilss {
 	/// </summary>
  	public static string TryParsePerCent (this float target)
 	{
-		string str = string.Empty;
 		// For example, 0.1234f becomes "12.3%" and 1f becomes "100.0%".
-		str = (target * 100).ToString ("#0.0") + "%";
-		return str;
+		return (target * 100).ToString ("#0.0") + "%";
 	}
 
 	/// <summary>
