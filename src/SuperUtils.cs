@@ -44,9 +44,7 @@ public static class SuperUtils
     }
 
     public static int GetRunEnviroment() {
-        int platform = 0;
-        platform = 1;
-        return platform;
+        return 1;
     }
 
     public static void Shock()
@@ -57,15 +55,12 @@ public static class SuperUtils
 
     public static string GetKeFuMessage(string url)
     {
-        string body = null;
         using WebClient MyWebClient = new WebClient();
         MyWebClient.Credentials = CredentialCache.DefaultCredentials;
 
         Byte[] pageData = MyWebClient.DownloadData(url); //从指定网站下载数据
         
-        body = System.Text.Encoding.UTF8.GetString(pageData);
-
-        return body;
+        return System.Text.Encoding.UTF8.GetString(pageData);
     }
 
 
@@ -100,13 +95,11 @@ public static class SuperUtils
     {
         try
         {
-            str = System.String.Format(str, _params);
-            return str;
+            return System.String.Format(str, _params);
         }
         catch (System.Exception)
         {
-            str = "";
-            return str;
+            return "";
         }
     }
 
@@ -115,8 +108,7 @@ public static class SuperUtils
     /// </summary>
     public static string getNumberFromStr(string str)
     {
-        string s = System.Text.RegularExpressions.Regex.Replace(str, "[^0-9]+", string.Empty);
-        return s;
+        return System.Text.RegularExpressions.Regex.Replace(str, "[^0-9]+", string.Empty);
     }
 
     /// <summary>
@@ -163,8 +155,7 @@ public static class SuperUtils
     {
         System.DateTime start_dt = new System.DateTime(1970, 1, 1, 8, 0, 0);
         //使用时间差的方法去计算时间戳
-        int time = System.Convert.ToInt32((dt - start_dt).TotalSeconds);
-        return time;
+        return System.Convert.ToInt32((dt - start_dt).TotalSeconds);
     }
 
     /// <summary>
