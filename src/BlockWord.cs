@@ -118,9 +118,9 @@ public class BlockWord : MB_Singleton<BlockWord> {
                 {
                     isCheck = true;
                     int i = index;
-                    foreach (char item1 in item)
+                    foreach (char wordChar in item)
                     {
-                        if (i >= length || item1 != str[i++])
+                        if (i >= length || wordChar != str[i++])
                         {
                             isCheck = false; break;
                         }
