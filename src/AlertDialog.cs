@@ -119,7 +119,7 @@ public static class AlertDialog
     }
 
 
-    public static void updateBtnInfo(bool falg, int curTime)
+    public static void updateBtnInfo(bool interactable, int curTime)
     {
         if (ui == null || !inst.gameObject.activeInHierarchy)
         {
@@ -127,7 +127,7 @@ public static class AlertDialog
         }
         if (curTime <= 0)
         {
-            ui.btnSure.interactable = falg;
+            ui.btnSure.interactable = interactable;
             ui.textBtnSure.text = ui.sureText;
         }
         else
