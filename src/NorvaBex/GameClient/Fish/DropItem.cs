@@ -175,8 +175,8 @@ public class DropItem : MonoBehaviour
 
     /// <summary>
     /// Splits count into up to four decimal digits, drawn most significant first from num1. The
-    /// nums group is shifted so the number lines up with the icon. For example, 305 gives sw=3,
-    /// ge=0, xg=5, and shows "3","0","5" at numsPos[2].
+    /// nums group is shifted so the number lines up with the icon. For example, 305 gives hundreds=3,
+    /// tens=0, ones=5, and shows "3","0","5" at numsPos[2].
     /// </summary>
     private void SetCountTxt(int count, SpriteRenderer iconSprite)
     {
@@ -184,13 +184,13 @@ public class DropItem : MonoBehaviour
         {
             return;
         }
-        int gw, sw, ge, xg;
-        // Values of 10000 or more make gw larger than 9, and the sprite path is then built from a
-        // multi-digit number.
-        gw = count / 1000;
-        sw = (count % 1000) / 100;
-        ge = (count % 100) / 10;
-        xg = (count % 10);
+        int thousands, hundreds, tens, ones;
+        // Values of 10000 or more make thousands larger than 9, and the sprite path is then built
+        // from a multi-digit number.
+        thousands = count / 1000;
+        hundreds = (count % 1000) / 100;
+        tens = (count % 100) / 10;
+        ones = (count % 10);
 
         // Each call takes a fresh, higher order, so every new item draws above earlier ones.
         iconSprite.sortingOrder = GetDropItemOrder();
@@ -199,68 +199,68 @@ public class DropItem : MonoBehaviour
 
         // The leading digit picks the layout. Zeros inside the number are still drawn, for example
         // 1005 shows four digits.
-        if (gw > 0)
+        if (thousands > 0)
         {
             nums.transform.localPosition = numsPos[3];
             num1.gameObject.SetActive(true);
             // Each digit sits one order above the previous one, so the digits draw above the icon
             // and the chenghao sprite.
             num1.GetComponent<SpriteRenderer>().sortingOrder = iconSprite.sortingOrder + 1;
-            num1.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + gw + ".png", false);
+            num1.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + thousands + ".png", false);
 
             num2.gameObject.SetActive(true);
             num2.GetComponent<SpriteRenderer>().sortingOrder = iconSprite.sortingOrder + 2;
-            num2.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + sw + ".png", false);
+            num2.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + hundreds + ".png", false);
 
             num3.gameObject.SetActive(true);
             num3.GetComponent<SpriteRenderer>().sortingOrder = iconSprite.sortingOrder + 3;
-            num3.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + ge + ".png", false);
+            num3.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + tens + ".png", false);
 
             num4.gameObject.SetActive(true);
             num4.GetComponent<SpriteRenderer>().sortingOrder = iconSprite.sortingOrder + 4;
-            num4.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + xg + ".png", false);
+            num4.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + ones + ".png", false);
         }
-        else if (sw > 0)
+        else if (hundreds > 0)
         {
             nums.transform.localPosition = numsPos[2];
 
             num1.gameObject.SetActive(true);
             num1.GetComponent<SpriteRenderer>().sortingOrder = iconSprite.sortingOrder + 1;
-            num1.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + sw + ".png", false);
+            num1.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + hundreds + ".png", false);
 
             num2.gameObject.SetActive(true);
             num2.GetComponent<SpriteRenderer>().sortingOrder = iconSprite.sortingOrder + 2;
-            num2.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + ge + ".png", false);
+            num2.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + tens + ".png", false);
 
             num3.gameObject.SetActive(true);
             num3.GetComponent<SpriteRenderer>().sortingOrder = iconSprite.sortingOrder + 3;
-            num3.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + xg + ".png", false);
+            num3.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + ones + ".png", false);
 
             num4.gameObject.SetActive(false);
         }
-        else if (ge > 0)
+        else if (tens > 0)
         {
             nums.transform.localPosition = numsPos[1];
 
             num1.gameObject.SetActive(true);
             num1.GetComponent<SpriteRenderer>().sortingOrder = iconSprite.sortingOrder + 1;
-            num1.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + ge + ".png", false);
+            num1.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + tens + ".png", false);
 
             num2.gameObject.SetActive(true);
             num2.GetComponent<SpriteRenderer>().sortingOrder = iconSprite.sortingOrder + 2;
-            num2.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + xg + ".png", false);
+            num2.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + ones + ".png", false);
 
             num3.gameObject.SetActive(false);
 
             num4.gameObject.SetActive(false);
         }
-        else if (xg > 0)
+        else if (ones > 0)
         {
             nums.transform.localPosition = numsPos[0];
 
             num1.gameObject.SetActive(true);
             num1.GetComponent<SpriteRenderer>().sortingOrder = iconSprite.sortingOrder + 1;
-            num1.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + xg + ".png", false);
+            num1.GetComponent<SpriteRenderer>().sprite = Context.Game.Loader.LoadAsset<Sprite>("Assets/Art/ZZTextures/DropItem/text_VIP_" + ones + ".png", false);
 
             num2.gameObject.SetActive(false);
 
