@@ -372,7 +372,7 @@ public class DropItem : MonoBehaviour
             // then 0.6 units, each time returning to that point.
             tween = transform.DOMove(begin, 0.5f);
             AddTween(tween);
-            tween = transform.transform.DOMove(begin + upOrDown * Vector3.up * 0.8f, 0.4f);
+            tween = transform.DOMove(begin + upOrDown * Vector3.up * 0.8f, 0.4f);
             AddTween(tween);
             tween = transform.DOMove(begin, 0.3f);
             AddTween(tween);
