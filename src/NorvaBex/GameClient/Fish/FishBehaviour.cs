@@ -121,12 +121,17 @@ namespace NorvaBex.GameClient.Fish
             // prefab's orientation.
             if (fishType == (int)FishType.SmallHuaFeiFish || fishType == (int)FishType.MidHuaFeiFish || fishType == (int)FishType.BigHuaFeiFish
                 || fishType == (int)FishType.LaserCircleFish || fishType == (int)FishType.SmallHuaFeiFish1 || fishType == (int)FishType.MidHuaFeiFish1
-                || fishType == 95 || fishType == 102 || fishType == 103 || fishType == 109 || fishType == 96 || fishType == 104 || fishType == 105 || fishType == 106
-                || fishType == 92 || fishType == 93 || fishType == 132 || fishType == 133 || fishType == 134 || fishType == 135 || fishType == 136 || fishType == 137
-                || fishType == 138 || fishType == (int)FishType.Crab || fishType == 148 || fishType == 149 || fishType == 150 || fishType == 151
-                || fishType == 22 || fishType == 141 || fishType == 24 || fishType == 18 || fishType == 142 || fishType == (int)FishType.FishingKingLightning1
-                || fishType == 143 || fishType == (int)FishType.FishingKingLightning2 || fishType == 107
-                || fishType >= 152 && fishType <= 157 || fishType == 158 || fishType == 159 || fishType == 160)
+                || fishType == (int)FishType.赤炎火龙 || fishType == (int)FishType.银龙 || fishType == (int)FishType.银龙加强版 || fishType == (int)FishType.至尊沉船舰长
+                || fishType == (int)FishType.狂暴火龙 || fishType == (int)FishType.金龙 || fishType == (int)FishType.金龙加强版 || fishType == (int)FishType.金龙最强版
+                || fishType == (int)FishType.章鱼 || fishType == (int)FishType.水母 || fishType == (int)FishType.幸运轮盘蟹 || fishType == (int)FishType.海盗船长
+                || fishType == (int)FishType.神秘宝藏 || fishType == (int)FishType.章鱼博士 || fishType == (int)FishType.人鱼女皇 || fishType == (int)FishType.玄武
+                || fishType == (int)FishType.牛魔王 || fishType == (int)FishType.Crab || fishType == (int)FishType.火狐
+                || fishType == (int)FishType.雷狐 || fishType == (int)FishType.雪狐 || fishType == (int)FishType.白虎
+                || fishType == (int)FishType.海马将军 || fishType == (int)FishType.宝藏轮盘 || fishType == (int)FishType.沉船舰长
+                || fishType == (int)FishType.美人鱼 || fishType == (int)FishType.三太子 || fishType == (int)FishType.FishingKingLightning1
+                || fishType == (int)FishType.幸运贝壳 || fishType == (int)FishType.FishingKingLightning2 || fishType == (int)FishType.至尊海马将军
+                || fishType >= (int)FishType.海神章鱼博士 && fishType <= (int)FishType.海神金龙 || fishType == (int)FishType.至尊人鱼女皇
+                || fishType == (int)FishType.至尊玄武 || fishType == (int)FishType.至尊牛魔王)
             {
                 OpenMirrorCheck();
             }
@@ -187,7 +192,7 @@ namespace NorvaBex.GameClient.Fish
                 {
                     // On a desk whose Type is 8, types 21 to 24 are kept even after they leave the
                     // bounds.
-                    if (NetObjMgr.Instance.GetDesk() != null && NetObjMgr.Instance.GetDesk().GetInt("Type") == 8 && this.fishType >= 21 && this.fishType <= 24)
+                    if (NetObjMgr.Instance.GetDesk() != null && NetObjMgr.Instance.GetDesk().GetInt("Type") == (int)RoomType.MonRoom && this.fishType >= (int)FishType.安康鱼 && this.fishType <= (int)FishType.沉船舰长)
                     {
                         //do nothing
                     }
