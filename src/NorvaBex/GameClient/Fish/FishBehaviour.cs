@@ -511,7 +511,7 @@ namespace NorvaBex.GameClient.Fish
                 if (this.spriteRenderers[i].name.Contains("fish"))
                 {
                     // This near-zero duration returns the renderer to white almost at once.
-                    ShortcutExtensions43.DOColor(this.spriteRenderers[i], new Color(1, 1, 1), 0.001f);
+                    this.spriteRenderers[i].DOColor(new Color(1, 1, 1), 0.001f);
                 }
             }
             damageStart = false;
