@@ -53,7 +53,7 @@ public class QiPaoBehaviour : MonoBehaviour
 		targetFish = fish;
 		txt.text = weizi;
 		bg.transform.GetComponent<Canvas>().sortingOrder = order;
-		if (fish.belongType == 11)
+		if (fish.belongType == (int)BelongType.GOLD_BOSS)
 		{
 			img.gameObject.SetActive(false);
 		}
