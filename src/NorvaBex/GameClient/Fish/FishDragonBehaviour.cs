@@ -278,7 +278,7 @@ namespace NorvaBex.GameClient.Fish
             // re-parent it and reset its transform.
             if (suodingObj == null)
             {
-                suodingObj = Object.Instantiate(Context.Game.Loader.LoadAsset<GameObject>("Assets/Art/Effect/Particles/VFX_DaoJu_SuoDing.prefab", false)) as GameObject;
+                suodingObj = Object.Instantiate(Context.Game.Loader.LoadAsset<GameObject>("Assets/Art/Effect/Particles/VFX_DaoJu_SuoDing.prefab", false));
             }
 
             suodingObj.transform.localScale = Vector3.one;
