@@ -27,7 +27,6 @@ public static class DragonMgr {
 
 
     public static UnityArmatureComponent GetDragonFish(string path) {
-        UnityArmatureComponent armatureC = null;
         Info info = null;
         if (!map.TryGetValue(path, out info)) {
 
@@ -41,8 +40,7 @@ public static class DragonMgr {
 
         }
 
-        armatureC = UnityFactory.factory.BuildArmatureComponent("Armature", info.dragonBonesName, null, info.dataName);
-        return armatureC;
+        return UnityFactory.factory.BuildArmatureComponent("Armature", info.dragonBonesName, null, info.dataName);
 
     }
 }
