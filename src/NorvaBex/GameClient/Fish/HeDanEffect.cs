@@ -26,7 +26,7 @@ namespace NorvaBex.GameClient.Fish
                 EffectMgr.Get().DespawnEffect(transform);
                 // The world position is read before the explosion is created, so the blast appears
                 // where the shell landed.
-                Vector3 pos = Vector3.zero + transform.position;
+                Vector3 pos = transform.position;
                 EffectMgr.Get().CreateEffect(pos, EffectType.EFFECT_HEDAN_BOM);
 
                 var mgr = FishMgr.Get();
