@@ -98,9 +98,9 @@ namespace NorvaBex.GameClient.Fish
 
         /// <summary>
         /// The fish on screen whose centre lies in the band from one world point to the other,
-        /// halfWidth to each side (the beam of seat seat0).
+        /// halfWidth to each side (the beam of seat seatId).
         /// </summary>
-        public List<int> RectangleCollider(int seat0, Vector3 from, Vector3 to, float halfWidth)
+        public List<int> RectangleCollider(int seatId, Vector3 from, Vector3 to, float halfWidth)
         {
             List<int> list = new List<int>();
             Vector2 dir = to - from;
