@@ -17,7 +17,7 @@ public class RedPageMgr : MonoBehaviour {
 	private string typeName;
 	private long count;
 	private int index = 0;
-	private long index3 = 0;
+	private long shownCount = 0;
 	private bool bDiaoLuo;
 
 	private int dropType;
@@ -124,12 +124,12 @@ public class RedPageMgr : MonoBehaviour {
 	/// </summary>
 	public void YieldShowGet()
 	{
-		if (index3 >= (count - 1))
+		if (shownCount >= (count - 1))
 		{
 			CancelInvoke("YieldShowGet");
 		}
 		ShowGet(typeName);
-		if (index3 >= (count - 1))
+		if (shownCount >= (count - 1))
 		{
 			if (IsInvoking("ResetShowGet")){
 				CancelInvoke("ResetShowGet");
@@ -146,36 +146,36 @@ public class RedPageMgr : MonoBehaviour {
 	{
 		if (count > 10000000)
 		{
-			index3 += 2000000;
-			index3 = (index3 >= count) ? count : index3;
+			shownCount += 2000000;
+			shownCount = (shownCount >= count) ? count : shownCount;
 		}
 		else if (count > 100000)
 		{
-			index3 += 20000;
-			index3 = (index3 >= count) ? count : index3;
+			shownCount += 20000;
+			shownCount = (shownCount >= count) ? count : shownCount;
 		}
 		else if (count > 10000)
 		{
-			index3 += 2000;
-			index3 = (index3 >= count) ? count : index3;
+			shownCount += 2000;
+			shownCount = (shownCount >= count) ? count : shownCount;
 		}
 		else if (count > 1000)
 		{
-			index3 += 200;
-			index3 = (index3 >= count) ? count : index3;
+			shownCount += 200;
+			shownCount = (shownCount >= count) ? count : shownCount;
 		}
 		else if (count > 100)
 		{
-			index3 += 20;
-			index3 = (index3 >= count) ? count : index3;
+			shownCount += 20;
+			shownCount = (shownCount >= count) ? count : shownCount;
 		}
 		else {
-			index3 ++;
+			shownCount ++;
 		}
 		redPage.SetActive(true);
 		redPage.GetComponent<RedPageBehaviour>().SetBg(typeName);
 		redPage.transform.Find("redText").gameObject.SetActive(true);
-		redPage.transform.Find("redText").GetComponent<Text>().text = "x" + index3.ToString();
+		redPage.transform.Find("redText").GetComponent<Text>().text = "x" + shownCount.ToString();
 
 		if (dropType == 24 && multiple >= 2)
 		{
@@ -214,7 +214,7 @@ public class RedPageMgr : MonoBehaviour {
 	
 	public void ResetShowGet()
 	{
-		index3 = 0;
+		shownCount = 0;
 		redPage.SetActive(false);
 		redPage.transform.Find("redText").gameObject.SetActive(false);
 		redPage.transform.localScale = new Vector3(1, 1, 1);
