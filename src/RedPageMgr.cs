@@ -86,9 +86,9 @@ public class RedPageMgr : MonoBehaviour {
 		}
 		// Tick interval shrinks as the count grows, floored at 0.1 s and then halved. Example:
 		// count 10 gives 5 / 15 ≈ 0.33 s, then 0.167 s; any count of 34 or more gives 0.05 s.
-		float a = 5.0f/(count * 1.5f);
-		a = ((a < 0.1f) ? 0.1f : a)/2;
-		InvokeRepeating("YieldShowGet", 0, a);
+		float interval = 5.0f/(count * 1.5f);
+		interval = ((interval < 0.1f) ? 0.1f : interval)/2;
+		InvokeRepeating("YieldShowGet", 0, interval);
 	}
 	
 	/// <summary>
@@ -198,15 +198,15 @@ public class RedPageMgr : MonoBehaviour {
 		// Seat numbers here are 1-based. Seats 1 and 3 fly to the left side and the others to the
 		// right.
 		var seatId = NetObjMgr.Instance.GetMainRole().GetShort("SeatID",0)+1;
-		int a = 0;
+		int targetX = 0;
 		if (seatId == 1 || seatId == 3){
-			a = -600;
+			targetX = -600;
 		}
 		else{
-			a = 600;
+			targetX = 600;
 		}
 		// After the flight the icon snaps back to its home position for the next display.
-		redPage.transform.DOLocalMove(new Vector3(a, -630, 0), 2.0f).OnComplete(()=>{
+		redPage.transform.DOLocalMove(new Vector3(targetX, -630, 0), 2.0f).OnComplete(()=>{
 			redPage.transform.localPosition = new Vector3(0, 160, 0);
 		});
 		
