@@ -44,11 +44,11 @@ public class RedPageBehaviour : MonoBehaviour {
 		// Fall time is distance over a fixed speed of 400 units per second down to y = -700, so
 		// every page falls at the same speed whatever its start height. Example: start y 300 gives
 		// 1000 / 400 = 2.5 s.
-		float a = pos.y - -700.0f;
-		float b = 400.0f;
+		float distance = pos.y - -700.0f;
+		float speed = 400.0f;
 		// The page returns itself to the pool when it reaches the bottom, so nothing else has to
 		// track it.
-		tween3 = transform.DOLocalMoveY(-700, a / b).OnComplete(()=>{
+		tween3 = transform.DOLocalMoveY(-700, distance / speed).OnComplete(()=>{
 			RedPageMgr.Get().Despawn(this);
 		});
 		if (isMultiple){
