@@ -24,37 +24,37 @@ namespace XLua.CSObjectWrap
 			, -1);
 			
 			
-			Utils.RegisterFunc(L, -3, "AddPointReached", _m_AddPointReached);
-			Utils.RegisterFunc(L, -3, "Start", _m_Start);
-			Utils.RegisterFunc(L, -3, "GetDelayAtPoint", _m_GetDelayAtPoint);
-			Utils.RegisterFunc(L, -3, "GetSpeedAtPoint", _m_GetSpeedAtPoint);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "AddPointReached", _m_AddPointReached);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "Start", _m_Start);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetDelayAtPoint", _m_GetDelayAtPoint);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GetSpeedAtPoint", _m_GetSpeedAtPoint);
 			
-			Utils.RegisterFunc(L, -3, "PointReached", _e_PointReached);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "PointReached", _e_PointReached);
 			
-			Utils.RegisterFunc(L, -2, "NeedFiringEvents", _g_get_NeedFiringEvents);
-            Utils.RegisterFunc(L, -2, "OverflowControl", _g_get_OverflowControl);
-            Utils.RegisterFunc(L, -2, "Speed", _g_get_Speed);
-            Utils.RegisterFunc(L, -2, "AdjustByTotalLength", _g_get_AdjustByTotalLength);
-            Utils.RegisterFunc(L, -2, "SpeedField", _g_get_SpeedField);
-            Utils.RegisterFunc(L, -2, "Delay", _g_get_Delay);
-            Utils.RegisterFunc(L, -2, "DelayField", _g_get_DelayField);
-            Utils.RegisterFunc(L, -2, "Stopped", _g_get_Stopped);
-            Utils.RegisterFunc(L, -2, "SpeedReversed", _g_get_SpeedReversed);
-            Utils.RegisterFunc(L, -2, "CurrentSpeed", _g_get_CurrentSpeed);
+			Utils.RegisterFunc(L, Utils.GETTER_IDX, "NeedFiringEvents", _g_get_NeedFiringEvents);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "OverflowControl", _g_get_OverflowControl);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "Speed", _g_get_Speed);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "AdjustByTotalLength", _g_get_AdjustByTotalLength);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "SpeedField", _g_get_SpeedField);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "Delay", _g_get_Delay);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "DelayField", _g_get_DelayField);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "Stopped", _g_get_Stopped);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "SpeedReversed", _g_get_SpeedReversed);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "CurrentSpeed", _g_get_CurrentSpeed);
             
-			Utils.RegisterFunc(L, -1, "OverflowControl", _s_set_OverflowControl);
-            Utils.RegisterFunc(L, -1, "Speed", _s_set_Speed);
-            Utils.RegisterFunc(L, -1, "AdjustByTotalLength", _s_set_AdjustByTotalLength);
-            Utils.RegisterFunc(L, -1, "SpeedField", _s_set_SpeedField);
-            Utils.RegisterFunc(L, -1, "Delay", _s_set_Delay);
-            Utils.RegisterFunc(L, -1, "DelayField", _s_set_DelayField);
-            Utils.RegisterFunc(L, -1, "Stopped", _s_set_Stopped);
+			Utils.RegisterFunc(L, Utils.SETTER_IDX, "OverflowControl", _s_set_OverflowControl);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "Speed", _s_set_Speed);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "AdjustByTotalLength", _s_set_AdjustByTotalLength);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "SpeedField", _s_set_SpeedField);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "Delay", _s_set_Delay);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "DelayField", _s_set_DelayField);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "Stopped", _s_set_Stopped);
             
 			Utils.EndObjectRegister(type, L, translator, null, null,
 			    null, null, null);
 
 		    Utils.BeginClassRegister(type, L, __CreateInstance, 2, 0, 0);
-			Utils.RegisterObject(L, translator, -4, "SpeedThreshold", 0.00001f);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "SpeedThreshold", 0.00001f);
 			
 			
 			Utils.EndClassRegister(type, L, translator);
