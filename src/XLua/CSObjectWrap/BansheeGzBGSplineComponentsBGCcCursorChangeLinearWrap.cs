@@ -93,9 +93,9 @@ namespace XLua.CSObjectWrap
             
                 
                 {
-                    System.Action<int> paths = translator.GetDelegate<System.Action<int>>(L, 2);
+                    System.Action<int> action = translator.GetDelegate<System.Action<int>>(L, 2);
                     
-                    gen_to_be_invoked.AddPointReached( paths );
+                    gen_to_be_invoked.AddPointReached( action );
                     
                     
                     
@@ -144,9 +144,9 @@ namespace XLua.CSObjectWrap
             
                 
                 {
-                    int paths = LuaAPI.xlua_tointeger(L, 2);
+                    int point = LuaAPI.xlua_tointeger(L, 2);
                     
-                        float gen_ret = gen_to_be_invoked.GetDelayAtPoint( paths );
+                        float gen_ret = gen_to_be_invoked.GetDelayAtPoint( point );
                         LuaAPI.lua_pushnumber(L, gen_ret);
                     
                     
@@ -171,9 +171,9 @@ namespace XLua.CSObjectWrap
             
                 
                 {
-                    int paths = LuaAPI.xlua_tointeger(L, 2);
+                    int point = LuaAPI.xlua_tointeger(L, 2);
                     
-                        float gen_ret = gen_to_be_invoked.GetSpeedAtPoint( paths );
+                        float gen_ret = gen_to_be_invoked.GetSpeedAtPoint( point );
                         LuaAPI.lua_pushnumber(L, gen_ret);
                     
                     
