@@ -550,13 +550,11 @@ namespace XLua.CSObjectWrap
             		
             		if(gen_param_count == 3&& (LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER) && (LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN)) 
             		{
-            		    // The local is named distance, but it is passed to the ratio method
-            		    // unchanged.
-            		    float distance = (float)LuaAPI.lua_tonumber(L, 2);
+            		    float distanceRatio = (float)LuaAPI.lua_tonumber(L, 2);
             		    UnityEngine.Vector3 tangent;
             		    bool forceRecalculate = LuaAPI.lua_toboolean(L, 3);
             		    
-            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionAndTangentByDistanceRatio( distance, out tangent, forceRecalculate );
+            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionAndTangentByDistanceRatio( distanceRatio, out tangent, forceRecalculate );
                             translator.PushUnityEngineVector3(L, gen_ret);
                         
                             translator.PushUnityEngineVector3(L, tangent);
@@ -567,10 +565,10 @@ namespace XLua.CSObjectWrap
             		}
             		if(gen_param_count == 2&& (LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)) 
             		{
-            		    float distance = (float)LuaAPI.lua_tonumber(L, 2);
+            		    float distanceRatio = (float)LuaAPI.lua_tonumber(L, 2);
             		    UnityEngine.Vector3 tangent;
             		    
-            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionAndTangentByDistanceRatio( distance, out tangent );
+            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionAndTangentByDistanceRatio( distanceRatio, out tangent );
                             translator.PushUnityEngineVector3(L, gen_ret);
                         
                             translator.PushUnityEngineVector3(L, tangent);
