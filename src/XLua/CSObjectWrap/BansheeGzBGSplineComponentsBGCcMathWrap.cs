@@ -11,10 +11,6 @@ namespace XLua.CSObjectWrap
     /// </summary>
     public class BansheeGzBGSplineComponentsBGCcMathWrap 
 	{
-        public BansheeGzBGSplineComponentsBGCcMathWrap() : base()
-        {
-        }
-        
         /// <summary>
         /// Builds the instance metatable (methods, getters, setters and the numeric indexer) and
         /// then the class table that supplies the constructor.
