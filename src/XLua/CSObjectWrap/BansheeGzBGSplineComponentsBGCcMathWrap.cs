@@ -827,12 +827,12 @@ namespace XLua.CSObjectWrap
             		if(gen_param_count == 4&&translator.Assignable<UnityEngine.Vector3>(L, 2)&& (LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN) && (LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TBOOLEAN)) 
             		{
             		    UnityEngine.Vector3 globalPoint;translator.Get(L, 2, out globalPoint);
-            		    bool isM1Relative = LuaAPI.lua_toboolean(L, 3);
-            		    bool forceRecalculate = LuaAPI.lua_toboolean(L, 4);
+            		    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
+            		    bool skipPointsOptimization = LuaAPI.lua_toboolean(L, 4);
             		    
             		    	// One result: the closest position. The arguments pass through in
             		    	// their stack order.
-            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, isM1Relative, forceRecalculate );
+            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, skipSectionsOptimization, skipPointsOptimization );
                             translator.PushUnityEngineVector3(L, gen_ret);
                         
             		    
@@ -842,9 +842,9 @@ namespace XLua.CSObjectWrap
             		if(gen_param_count == 3&&translator.Assignable<UnityEngine.Vector3>(L, 2)&& (LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN)) 
             		{
             		    UnityEngine.Vector3 globalPoint;translator.Get(L, 2, out globalPoint);
-            		    bool isM1Relative = LuaAPI.lua_toboolean(L, 3);
+            		    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
             		    
-            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, isM1Relative );
+            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, skipSectionsOptimization );
                             translator.PushUnityEngineVector3(L, gen_ret);
                         
             		    
@@ -866,10 +866,10 @@ namespace XLua.CSObjectWrap
             		{
             		    UnityEngine.Vector3 globalPoint;translator.Get(L, 2, out globalPoint);
             		    float distance;
-            		    bool isM1Relative = LuaAPI.lua_toboolean(L, 3);
-            		    bool forceRecalculate = LuaAPI.lua_toboolean(L, 4);
+            		    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
+            		    bool skipPointsOptimization = LuaAPI.lua_toboolean(L, 4);
             		    
-            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, out distance, isM1Relative, forceRecalculate );
+            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, out distance, skipSectionsOptimization, skipPointsOptimization );
                             translator.PushUnityEngineVector3(L, gen_ret);
                         
                             // The distance is pushed as a plain Lua number after the position
@@ -884,9 +884,9 @@ namespace XLua.CSObjectWrap
             		{
             		    UnityEngine.Vector3 globalPoint;translator.Get(L, 2, out globalPoint);
             		    float distance;
-            		    bool isM1Relative = LuaAPI.lua_toboolean(L, 3);
+            		    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
             		    
-            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, out distance, isM1Relative );
+            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, out distance, skipSectionsOptimization );
                             translator.PushUnityEngineVector3(L, gen_ret);
                         
                             LuaAPI.lua_pushnumber(L, distance);
@@ -913,19 +913,19 @@ namespace XLua.CSObjectWrap
             		{
             		    UnityEngine.Vector3 globalPoint;translator.Get(L, 2, out globalPoint);
             		    float distance;
-            		    UnityEngine.Vector3 section;
-            		    bool isM1Relative = LuaAPI.lua_toboolean(L, 3);
-            		    bool forceRecalculate = LuaAPI.lua_toboolean(L, 4);
+            		    UnityEngine.Vector3 tangent;
+            		    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
+            		    bool skipPointsOptimization = LuaAPI.lua_toboolean(L, 4);
             		    
-            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, out distance, out section, isM1Relative, forceRecalculate );
-                            // Three results, in order: position, distance, then the section
+            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, out distance, out tangent, skipSectionsOptimization, skipPointsOptimization );
+                            // Three results, in order: position, distance, then the tangent
                             // vector.
                             translator.PushUnityEngineVector3(L, gen_ret);
                         
                             LuaAPI.lua_pushnumber(L, distance);
                             
                         
-                            translator.PushUnityEngineVector3(L, section);
+                            translator.PushUnityEngineVector3(L, tangent);
                         
             		    
             		    
@@ -935,16 +935,16 @@ namespace XLua.CSObjectWrap
             		{
             		    UnityEngine.Vector3 globalPoint;translator.Get(L, 2, out globalPoint);
             		    float distance;
-            		    UnityEngine.Vector3 section;
-            		    bool isM1Relative = LuaAPI.lua_toboolean(L, 3);
+            		    UnityEngine.Vector3 tangent;
+            		    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
             		    
-            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, out distance, out section, isM1Relative );
+            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, out distance, out tangent, skipSectionsOptimization );
                             translator.PushUnityEngineVector3(L, gen_ret);
                         
                             LuaAPI.lua_pushnumber(L, distance);
                             
                         
-                            translator.PushUnityEngineVector3(L, section);
+                            translator.PushUnityEngineVector3(L, tangent);
                         
             		    
             		    
@@ -954,15 +954,15 @@ namespace XLua.CSObjectWrap
             		{
             		    UnityEngine.Vector3 globalPoint;translator.Get(L, 2, out globalPoint);
             		    float distance;
-            		    UnityEngine.Vector3 section;
+            		    UnityEngine.Vector3 tangent;
             		    
-            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, out distance, out section );
+            		    	UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( globalPoint, out distance, out tangent );
                             translator.PushUnityEngineVector3(L, gen_ret);
                         
                             LuaAPI.lua_pushnumber(L, distance);
                             
                         
-                            translator.PushUnityEngineVector3(L, section);
+                            translator.PushUnityEngineVector3(L, tangent);
                         
             		    
             		    

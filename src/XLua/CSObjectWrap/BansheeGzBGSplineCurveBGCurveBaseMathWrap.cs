@@ -619,19 +619,19 @@ namespace XLua.CSObjectWrap
                 if(gen_param_count == 4&& translator.Assignable<UnityEngine.Vector3>(L, 2) && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN && LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TBOOLEAN) 
                 {
                     UnityEngine.Vector3 point;translator.Get(L, 2, out point);
-                    bool useCurveOrientation = LuaAPI.lua_toboolean(L, 3);
-                    bool useCurvature = LuaAPI.lua_toboolean(L, 4);
+                    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
+                    bool skipPointsOptimization = LuaAPI.lua_toboolean(L, 4);
                     
-                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( point, useCurveOrientation, useCurvature );
+                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( point, skipSectionsOptimization, skipPointsOptimization );
                         translator.PushUnityEngineVector3(L, gen_ret);
                     return 1;
                 }
                 if(gen_param_count == 3&& translator.Assignable<UnityEngine.Vector3>(L, 2) && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN) 
                 {
                     UnityEngine.Vector3 point;translator.Get(L, 2, out point);
-                    bool useCurveOrientation = LuaAPI.lua_toboolean(L, 3);
+                    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
                     
-                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( point, useCurveOrientation, false );
+                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( point, skipSectionsOptimization, false );
                         translator.PushUnityEngineVector3(L, gen_ret);
                     return 1;
                 }
@@ -646,34 +646,34 @@ namespace XLua.CSObjectWrap
                 if(gen_param_count == 4&& translator.Assignable<UnityEngine.Vector3>(L, 2) && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN && LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TBOOLEAN) 
                 {
                     UnityEngine.Vector3 _point;translator.Get(L, 2, out _point);
-                    float _ratio;
-                    bool useCurveOrientation = LuaAPI.lua_toboolean(L, 3);
-                    bool useCurvature = LuaAPI.lua_toboolean(L, 4);
+                    float _distance;
+                    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
+                    bool skipPointsOptimization = LuaAPI.lua_toboolean(L, 4);
                     
-                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( _point, out _ratio, useCurveOrientation, useCurvature );
+                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( _point, out _distance, skipSectionsOptimization, skipPointsOptimization );
                         translator.PushUnityEngineVector3(L, gen_ret);
-                        LuaAPI.lua_pushnumber(L, _ratio);
+                        LuaAPI.lua_pushnumber(L, _distance);
                     return 2;
                 }
                 if(gen_param_count == 3&& translator.Assignable<UnityEngine.Vector3>(L, 2) && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN) 
                 {
                     UnityEngine.Vector3 _point;translator.Get(L, 2, out _point);
-                    float _ratio;
-                    bool useCurveOrientation = LuaAPI.lua_toboolean(L, 3);
+                    float _distance;
+                    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
                     
-                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( _point, out _ratio, useCurveOrientation, false );
+                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( _point, out _distance, skipSectionsOptimization, false );
                         translator.PushUnityEngineVector3(L, gen_ret);
-                        LuaAPI.lua_pushnumber(L, _ratio);
+                        LuaAPI.lua_pushnumber(L, _distance);
                     return 2;
                 }
                 if(gen_param_count == 2&& translator.Assignable<UnityEngine.Vector3>(L, 2)) 
                 {
                     UnityEngine.Vector3 _point;translator.Get(L, 2, out _point);
-                    float _ratio;
+                    float _distance;
                     
-                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( _point, out _ratio, false, false );
+                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( _point, out _distance, false, false );
                         translator.PushUnityEngineVector3(L, gen_ret);
-                        LuaAPI.lua_pushnumber(L, _ratio);
+                        LuaAPI.lua_pushnumber(L, _distance);
                     return 2;
                 }
                 if(gen_param_count == 4&& translator.Assignable<UnityEngine.Vector3>(L, 2) && LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TBOOLEAN && LuaAPI.lua_type(L, 4) == LuaTypes.LUA_TBOOLEAN) 
@@ -681,10 +681,10 @@ namespace XLua.CSObjectWrap
                     UnityEngine.Vector3 _point;translator.Get(L, 2, out _point);
                     float _distance;
                     UnityEngine.Vector3 _tangent;
-                    bool useCurveOrientation = LuaAPI.lua_toboolean(L, 3);
-                    bool useCurvature = LuaAPI.lua_toboolean(L, 4);
+                    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
+                    bool skipPointsOptimization = LuaAPI.lua_toboolean(L, 4);
                     
-                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( _point, out _distance, out _tangent, useCurveOrientation, useCurvature );
+                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( _point, out _distance, out _tangent, skipSectionsOptimization, skipPointsOptimization );
                         translator.PushUnityEngineVector3(L, gen_ret);
                         LuaAPI.lua_pushnumber(L, _distance);
                         translator.PushUnityEngineVector3(L, _tangent);
@@ -695,9 +695,9 @@ namespace XLua.CSObjectWrap
                     UnityEngine.Vector3 _point;translator.Get(L, 2, out _point);
                     float _distance;
                     UnityEngine.Vector3 _tangent;
-                    bool useCurveOrientation = LuaAPI.lua_toboolean(L, 3);
+                    bool skipSectionsOptimization = LuaAPI.lua_toboolean(L, 3);
                     
-                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( _point, out _distance, out _tangent, useCurveOrientation, false );
+                        UnityEngine.Vector3 gen_ret = gen_to_be_invoked.CalcPositionByClosestPoint( _point, out _distance, out _tangent, skipSectionsOptimization, false );
                         translator.PushUnityEngineVector3(L, gen_ret);
                         LuaAPI.lua_pushnumber(L, _distance);
                         translator.PushUnityEngineVector3(L, _tangent);
