@@ -188,11 +188,11 @@ namespace XLua.CSObjectWrap
                 bool isInstallPackage = LuaAPI.lua_toboolean(L, 2);
                 // Slots 3 to 5 are the completion, progress and error callbacks, converted to
                 // delegates in the order the method takes them.
-                Action cb1 = translator.GetDelegate<Action>(L, 3);
+                Action onComplete = translator.GetDelegate<Action>(L, 3);
                 // The progress callback receives a float and two strings, in that order.
-                Action<float, string, string> cb2 = translator.GetDelegate<Action<float, string, string>>(L, 4);
-                Action<string> cb3 = translator.GetDelegate<Action<string>>(L, 5);
-                self.StratSencodPackage(isInstallPackage, cb1, cb2, cb3);
+                Action<float, string, string> onProgress = translator.GetDelegate<Action<float, string, string>>(L, 4);
+                Action<string> onError = translator.GetDelegate<Action<string>>(L, 5);
+                self.StratSencodPackage(isInstallPackage, onComplete, onProgress, onError);
                 return 0;
             }
             catch (Exception e)
