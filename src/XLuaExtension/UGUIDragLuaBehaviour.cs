@@ -10,11 +10,11 @@ namespace XLuaExtension
 
         public static UGUIDragLuaBehaviour Bind(GameObject go, Action<PointerEventData> func)
         {
-            UGUIDragLuaBehaviour tsc = go.AddComponent<UGUIDragLuaBehaviour>();
-            tsc.self = null;
+            UGUIDragLuaBehaviour behaviour = go.AddComponent<UGUIDragLuaBehaviour>();
+            behaviour.self = null;
 
-            tsc.luaOnDrag += func;
-            return tsc;
+            behaviour.luaOnDrag += func;
+            return behaviour;
         }
 
         public void OnDrag(PointerEventData eventData)

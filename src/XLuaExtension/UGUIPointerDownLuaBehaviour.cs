@@ -11,11 +11,11 @@ namespace XLuaExtension
 
         public static UGUIPointerDownLuaBehaviour Bind(GameObject go, Action<PointerEventData> func)
         {
-            UGUIPointerDownLuaBehaviour tsc = go.AddComponent<UGUIPointerDownLuaBehaviour>();
-            tsc.self = null;
+            UGUIPointerDownLuaBehaviour behaviour = go.AddComponent<UGUIPointerDownLuaBehaviour>();
+            behaviour.self = null;
 
-            tsc.luaOnPointerDown += func;
-            return tsc;
+            behaviour.luaOnPointerDown += func;
+            return behaviour;
         }
 
         public void OnPointerDown(PointerEventData eventData)

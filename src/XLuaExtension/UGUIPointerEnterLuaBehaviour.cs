@@ -11,11 +11,11 @@ namespace XLuaExtension
 
         public static UGUIPointerEnterLuaBehaviour Bind(GameObject go, Action<PointerEventData> func)
         {
-            UGUIPointerEnterLuaBehaviour tsc = go.AddComponent<UGUIPointerEnterLuaBehaviour>();
-            tsc.self = null;
+            UGUIPointerEnterLuaBehaviour behaviour = go.AddComponent<UGUIPointerEnterLuaBehaviour>();
+            behaviour.self = null;
 
-            tsc.luaOnPointerEnter += func;
-            return tsc;
+            behaviour.luaOnPointerEnter += func;
+            return behaviour;
         }
 
         public void OnPointerEnter(PointerEventData eventData)

@@ -11,11 +11,11 @@ namespace XLuaExtension
 
         public static UGUIPointerExitLuaBehaviour Bind(GameObject go, Action<PointerEventData> func)
         {
-            UGUIPointerExitLuaBehaviour tsc = go.AddComponent<UGUIPointerExitLuaBehaviour>();
-            tsc.self = null;
+            UGUIPointerExitLuaBehaviour behaviour = go.AddComponent<UGUIPointerExitLuaBehaviour>();
+            behaviour.self = null;
 
-            tsc.luaOnPointerExit += func;
-            return tsc;
+            behaviour.luaOnPointerExit += func;
+            return behaviour;
         }
 
         public void OnPointerExit(PointerEventData eventData)

@@ -11,11 +11,11 @@ namespace XLuaExtension
 
         public static UGUIPointerUpLuaBehaviour Bind(GameObject go, Action<PointerEventData> func)
         {
-            UGUIPointerUpLuaBehaviour tsc = go.AddComponent<UGUIPointerUpLuaBehaviour>();
-            tsc.self = null;
+            UGUIPointerUpLuaBehaviour behaviour = go.AddComponent<UGUIPointerUpLuaBehaviour>();
+            behaviour.self = null;
 
-            tsc.luaOnPointerUp += func;
-            return tsc;
+            behaviour.luaOnPointerUp += func;
+            return behaviour;
         }
 
         public void OnPointerUp(PointerEventData eventData)
