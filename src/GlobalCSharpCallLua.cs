@@ -429,11 +429,11 @@ public class GlobalCSharpCallLua : MB_Singleton<GlobalCSharpCallLua>
     }
 
     public System.Action<LoginTypeInfo> loginBtnBck;
-    public void DoLoginBtnBck(LoginTypeInfo str)
+    public void DoLoginBtnBck(LoginTypeInfo info)
     {
         if (loginBtnBck != null)
         {
-            loginBtnBck(str);
+            loginBtnBck(info);
         }
     }
 
