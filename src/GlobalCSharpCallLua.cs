@@ -239,11 +239,11 @@ public class GlobalCSharpCallLua : MB_Singleton<GlobalCSharpCallLua>
     }
 
     public System.Action<string> shakeScene;
-    public void ShakeScene(string typea)
+    public void ShakeScene(string type)
     {
         if (shakeScene != null)
         {
-            shakeScene(typea);
+            shakeScene(type);
         }
     }
     public System.Action payLeader;
