@@ -160,6 +160,6 @@ public static class AlertDialog
         ui.btnCancel.onClick.RemoveAllListeners();
         ui.btnConfirm.onClick.RemoveAllListeners();
         ui.btnSure.interactable = true;
-        MB_Singleton<NetManager>.Get().StopReconnectCount();
+        NetManager.Get().StopReconnectCount();
     }
 }

@@ -26,7 +26,7 @@ public class ContactCustomerPanel : MonoBehaviour {
 
     void OnEnable()
     {
-        kfTxt.text = SuperUtils.GetKeFuMessage(MB_Singleton<App>.Get().resUrl + "contact/contact.txt?" + DateTime.Now.Ticks.ToString());
+        kfTxt.text = SuperUtils.GetKeFuMessage(App.Get().resUrl + "contact/contact.txt?" + DateTime.Now.Ticks.ToString());
     }
 
     void OnClickClose()

@@ -83,7 +83,7 @@ public class DropAwardPanel : MonoBehaviour
 
             if (i == 0)
             {
-               MB_Singleton<GlobalCSharpCallLua>.Get().PlayAudio("propdisplay");
+               GlobalCSharpCallLua.Get().PlayAudio("propdisplay");
             }
             SetBg(typeName, bg);
 
@@ -132,7 +132,7 @@ public class DropAwardPanel : MonoBehaviour
         Vector3 endPos = new Vector3(startPos.x, startPos.y + 1.5f, 0);
         dropTipItem.position = startPos;
 
-        string tip = MB_Singleton<GlobalCSharpCallLua>.Get().getItemConfig(typeName, "itemName") + "*" + count;
+        string tip = GlobalCSharpCallLua.Get().getItemConfig(typeName, "itemName") + "*" + count;
         dropTipItem.Find("Text").GetComponent<Text>().text = tip;
 
         // The tip holds for 2 s and then rises for 0.5 s.

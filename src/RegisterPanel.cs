@@ -180,7 +180,7 @@ public class RegisterPanel : MonoBehaviour {
         });
         var form = new WWWForm();
         form.AddField("data", args);
-        using var www = new WWW(MB_Singleton<URLManager>.Get().GetLoginUrl() + "/phoneRegByAuthCode", form);
+        using var www = new WWW(URLManager.Get().GetLoginUrl() + "/phoneRegByAuthCode", form);
         yield return www;
         if (www.error != null)
         {

@@ -177,7 +177,7 @@ public class RetrievePanel : MonoBehaviour
         });
         var form = new WWWForm();
         form.AddField("data", args);
-        using var www = new WWW(MB_Singleton<URLManager>.Get().GetLoginUrl() + "/forgetPassword", form);
+        using var www = new WWW(URLManager.Get().GetLoginUrl() + "/forgetPassword", form);
         yield return www;
         if (www.error != null)
         {

@@ -134,11 +134,11 @@ public class DropItem : MonoBehaviour
     {
         if (itemType == 1)
         {
-            MB_Singleton<GlobalCSharpCallLua>.Get().playAudio("goldicon_appear");
+            GlobalCSharpCallLua.Get().playAudio("goldicon_appear");
         }
         else
         {
-            MB_Singleton<GlobalCSharpCallLua>.Get().playAudio("diamondicon_appear");
+            GlobalCSharpCallLua.Get().playAudio("diamondicon_appear");
         }
         // Both fields are set to the same value; GetDropItemOrder reads the uppercase one and Play
         // reads the lowercase one.
@@ -425,20 +425,20 @@ public class DropItem : MonoBehaviour
     {
         if (itemType == 1)
         {
-            MB_Singleton<GlobalCSharpCallLua>.Get().playAudio("goldicon_disappear");
+            GlobalCSharpCallLua.Get().playAudio("goldicon_disappear");
         }
         else
         {
             if (itemType == 2)
             {
-                MB_Singleton<GlobalCSharpCallLua>.Get().playAudio("diamondicon_appear");
+                GlobalCSharpCallLua.Get().playAudio("diamondicon_appear");
             }
             else
             {
-                MB_Singleton<GlobalCSharpCallLua>.Get().playAudio("prop_disappear");
+                GlobalCSharpCallLua.Get().playAudio("prop_disappear");
             }
         }
-        MB_Singleton<DropItemMgr>.Get().DespawnDropItem(this);
+        DropItemMgr.Get().DespawnDropItem(this);
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace NorvaBex.GameClient.Fish
         public long GoldDiff = 0;
         void Awake()
         {
-            MB_Singleton<FishActionMgr>.SetInstance(this, false);
+            SetInstance(this, false);
         }
         void Start()
         {

@@ -239,7 +239,7 @@ namespace NorvaBex.GameClient.Fish
             {
                 this.isOpen = true;
 
-                MB_Singleton<GlobalCSharpCallLua>.Get().DragonCome(fishType);
+                GlobalCSharpCallLua.Get().DragonCome(fishType);
 
                 //传送门生成
                 SpawnPool gatePool = PoolManager.Pools["Transporter"];
@@ -380,9 +380,9 @@ namespace NorvaBex.GameClient.Fish
             fishMovement.SetSpeed ();
             fishMovement.rotate.ObjectToManipulate = null;
 			if (!string.IsNullOrEmpty (this.fishInfo.dieAudio)) {
-				MB_Singleton<GlobalCSharpCallLua>.Get().PlayLongFishAudio(this.fishInfo.dieAudio,2);
+				GlobalCSharpCallLua.Get().PlayLongFishAudio(this.fishInfo.dieAudio,2);
 			} else {
-				MB_Singleton<GlobalCSharpCallLua>.Get().PlayCatchFishAudio(this.belongType);
+				GlobalCSharpCallLua.Get().PlayCatchFishAudio(this.belongType);
 			}
             // The crab skips the death animation and is despawned at once.
             if (fishType == (int)FishType.Crab)
@@ -495,11 +495,11 @@ namespace NorvaBex.GameClient.Fish
             {
                 if (!string.IsNullOrEmpty(this.fishInfo.attackAudio))
                 {
-                    MB_Singleton<GlobalCSharpCallLua>.Get().PlayLongFishAudio(this.fishInfo.attackAudio, 1);
+                    GlobalCSharpCallLua.Get().PlayLongFishAudio(this.fishInfo.attackAudio, 1);
                 }
                 else
                 {
-                    MB_Singleton<GlobalCSharpCallLua>.Get().PlayHitFishAudio(this.belongType);
+                    GlobalCSharpCallLua.Get().PlayHitFishAudio(this.belongType);
                 }
             }
         }

@@ -249,9 +249,9 @@ namespace NorvaBex.GameClient.Fish
             {
                 // The hit sound plays only for the local player's shots. The catch sound plays for
                 // every hit.
-                MB_Singleton<GlobalCSharpCallLua>.Get().PlayHitFishAudio(belongType);
+                GlobalCSharpCallLua.Get().PlayHitFishAudio(belongType);
             }
-            MB_Singleton<GlobalCSharpCallLua>.Get().PlayCatchFishAudio(belongType);
+            GlobalCSharpCallLua.Get().PlayCatchFishAudio(belongType);
 
         }
         public override void ResetFishColor()
