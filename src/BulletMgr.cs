@@ -191,6 +191,6 @@ public class BulletMgr : MonoBehaviour {
 		byte[] data = tempStream.ToArray();
 
 		// The serialized Fire message is sent with message id 3.
-		MB_Singleton<NetManager>.Get ().SendMsg (3, data);
+		MB_Singleton<NetManager>.Get ().SendMsg ((int)C2SMsgDef.C2S_FIRE, data);
 	}
 }

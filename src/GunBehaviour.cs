@@ -1552,13 +1552,13 @@ public class GunBehaviour : MonoBehaviour
 	{
 
 		GlobalCSharpCallLua.Get().PlayAudio("btnAdd");
-		NetManager.Get().SendMsg(5, null);
+		NetManager.Get().SendMsg((int)C2SMsgDef.C2S_ADD_VALUE, null);
 	}
 	public void SubValue()
 	{
 
 		GlobalCSharpCallLua.Get().PlayAudio("btnSub");
-		NetManager.Get().SendMsg(6, null);
+		NetManager.Get().SendMsg((int)C2SMsgDef.C2S_SUB_VALUE, null);
 	}
 
 	public void ShowHuoZhong(int count)
