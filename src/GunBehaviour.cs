@@ -815,7 +815,7 @@ public class GunBehaviour : MonoBehaviour
 		int type = desk.GetInt("Type");
 		// Desk types 6 and 8 display the bet capped at MaxBV. For example, MaxBV 500 with a bet of
 		// 1000 shows 500.
-		if (type == 6 || type == 8)
+		if (type == (int)RoomType.MGRoom || type == (int)RoomType.MonRoom)
 		{
 			textGunValue.text = System.Math.Min(desk.GetInt("MaxBV"), curGunValue).ToString();
 		}
