@@ -20,7 +20,7 @@ public class BulletBehaviour : MonoBehaviour
 	bool bIsEnergy;
 
 	Vector3 speed = Vector3.zero;
-	bool block;
+	bool bLock;
 	FishBehaviour lockFish;
 	float LimitX;
 	float LimitY;
@@ -98,12 +98,12 @@ public class BulletBehaviour : MonoBehaviour
 		// keep the state from their previous use.
 		if (lockFish != null)
 		{
-			this.block = true;
+			this.bLock = true;
 			this.lockFish = lockFish;
 		}
 		else
 		{
-			this.block = false;
+			this.bLock = false;
 			this.lockFish = null;
 		}
 
@@ -143,16 +143,16 @@ public class BulletBehaviour : MonoBehaviour
 	public void MoveLogic()
 	{
 		// When not homing, fishPos is only a placeholder, since Move ignores it.
-		Vector3 fishPos = block ? lockFish.transform.position : Vector3.zero;
+		Vector3 fishPos = bLock ? lockFish.transform.position : Vector3.zero;
 		// This fish type is aimed at the parent of its suodingObj instead of the fish's own
 		// transform.
 		if (lockFish && lockFish.fishName == "雷龙")
-			fishPos = block ? lockFish.suodingObj.transform.parent.transform.position : Vector3.zero;
+			fishPos = bLock ? lockFish.suodingObj.transform.parent.transform.position : Vector3.zero;
 		float outX = 0;
 		float outY = 0;
 		// Move has already moved the bullet and may have reflected its speed. The code below only
 		// checks the bounce again and drops a lock on a fish that is gone.
-		Move(this.speed.x, this.speed.y, block, fishPos, out outX, out outY);
+		Move(this.speed.x, this.speed.y, bLock, fishPos, out outX, out outY);
 		this.speed.x = outX;
 		this.speed.y = outY;
 
@@ -180,13 +180,13 @@ public class BulletBehaviour : MonoBehaviour
 		}
 
 
-		if (block)
+		if (bLock)
 		{
 			if (lockFish)
 			{
 				if (!lockFish.gameObject.activeSelf || lockFish.isDead)
 				{
-					block = false;
+					bLock = false;
 					lockFish = null;
 				}
 			}
@@ -199,11 +199,11 @@ public class BulletBehaviour : MonoBehaviour
 	/// </summary>
 	/// <param name="speedX"></param>
 	/// <param name="speedY"></param>
-	/// <param name="block"></param>
+	/// <param name="bLock"></param>
 	/// <param name="fishPos"></param>
 	/// <param name="outX"></param>
 	/// <param name="outY"></param>
-	public void Move(float speedX, float speedY, bool block, Vector3 fishPos, out float outX, out float outY)
+	public void Move(float speedX, float speedY, bool bLock, Vector3 fishPos, out float outX, out float outY)
 	{
 		outX = speedX;
 		outY = speedY;
@@ -227,7 +227,7 @@ public class BulletBehaviour : MonoBehaviour
 		}
 
 
-		if (block)
+		if (bLock)
 		{
 			float speed = Mathf.Sqrt(new Vector2(outX, outY).SqrMagnitude());
 
@@ -268,16 +268,16 @@ public class BulletBehaviour : MonoBehaviour
 	{
 		// The lock is dropped once the target is dead, dying or off screen, so the bullet falls
 		// back to free flight and can hit any fish.
-		if (block && lockFish != null)
+		if (bLock && lockFish != null)
 		{
 			if (lockFish.isDead || lockFish.isDying || lockFish.isOutScreen)
 			{
-				block = false;
+				bLock = false;
 				lockFish = null;
 			}
 		}
 
-		if (block)
+		if (bLock)
 		{
 			// In locked mode, only the locked fish can count as a hit. Its centre must also lie
 			// within squared distance 0.3 (about 0.55 units) of the bullet.
