@@ -140,10 +140,10 @@ public class TBBullentBehaviour : MonoBehaviour
     public bool PanDuanStatus(int index)
     {
         bool isPerverse = false;
-        int index1 = NetObjMgr.Instance.GetMainRole().GetShort("SeatID", 0) + 1;
-        if (index != index1)
+        int mainPos = NetObjMgr.Instance.GetMainRole().GetShort("SeatID", 0) + 1;
+        if (index != mainPos)
         {//不是自己
-            if (index1 <= 2)
+            if (mainPos <= 2)
             {
                 if (index >= 3)
                 {
