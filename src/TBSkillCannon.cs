@@ -41,9 +41,9 @@ public class TBSkillCannon : BaseFunctionCannon
 	/// </summary>
 	/// <param name="angle">角度</param>
 	/// <param name="isBackRow">是否是后面的那一排炮台</param>
-	public override void Fire (float angle, bool isBackRow, bool isEnd, bool isGunLive)
+	public override void Fire (float angle, bool isBackRow, bool isOpenOrRefresh, bool isGunLive)
 	{
-		base.Fire (angle, isBackRow, isEnd, isGunLive);
+		base.Fire (angle, isBackRow, isOpenOrRefresh, isGunLive);
 
 		// A new shot cancels any countdown still pending, so only the latest angle and row are
 		// fired and only one shot ends per call.
@@ -53,14 +53,14 @@ public class TBSkillCannon : BaseFunctionCannon
 		// Only the owning player reports the shot to the server; other seats just replay it
 		// locally.
 		if (isPlayer) {
-			SendToServeinit (angle, isBackRow, isEnd, true);
+			SendToServeinit (angle, isBackRow, isOpenOrRefresh, true);
 		}
 	}
 
 	IEnumerator DelayFire (float angle, bool isBackRow)
 	{
 		// The countdown text is shown only to the owner of this turret.
-		m_textCounter.SetActive (isPlayer ? true : false);
+		m_textCounter.SetActive (isPlayer);
 		_cannonBehaviour.ShowPrepareFireEffect ();
 
 		_currentCounterTime = 5f;
