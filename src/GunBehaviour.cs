@@ -932,7 +932,7 @@ public class GunBehaviour : MonoBehaviour
 		{
 			yield break;
 		}
-		if ((object)player != uidObj)
+		if (player != uidObj)
 		{
 			yield break;
 		}
@@ -1289,7 +1289,7 @@ public class GunBehaviour : MonoBehaviour
 		// are launched with the angle as received.
 		if (PanDuanStatus())
 		{
-			ruleAngle = ruleAngle + (float)180;
+			ruleAngle = ruleAngle + 180;
 		}
 		ShootFireMgr.Get().SpawnShootFire(firePosition.transform.position, ruleAngle);
 		SetFireState();
