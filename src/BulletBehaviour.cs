@@ -251,8 +251,7 @@ public class BulletBehaviour : MonoBehaviour
 	/// <param name="dir"></param>
 	public void SetRotation(Vector3 dir)
 	{
-		Quaternion q;
-		q = new Quaternion();
+		Quaternion q = new Quaternion();
 		// Rotation is measured from the up axis, so a speed of (0,1) gives 0 degrees and (1,0)
 		// gives -90 (270) degrees around z.
 		q.SetFromToRotation(Vector3.up, dir);

@@ -99,8 +99,7 @@ public class BulletMgr : MonoBehaviour {
         // cancel. The result is the up vector rotated by angle, times speed.
         Vector3 dir = isBackRow ? Vector3.down : Vector3.up;
         dir = new Quaternion { eulerAngles = new Vector3(0, 0, angle) } * dir;
-        Vector3 tempSpeed = isBackRow ? -speed * dir.normalized : speed * dir.normalized;
-        return tempSpeed;
+        return isBackRow ? -speed * dir.normalized : speed * dir.normalized;
     }
 
 	/// <summary>

@@ -129,8 +129,7 @@ public class TBBullentBehaviour : MonoBehaviour
         direction = q * direction;
         // For back row the base direction is down and the result is negated again, so angle alone
         // sets the heading, e.g. angle 0 with backRow still moves up.
-        Vector3 speedVec = isBackRow == true ? -speed * direction.normalized : speed * direction.normalized;
-        return speedVec;
+        return isBackRow == true ? -speed * direction.normalized : speed * direction.normalized;
     }
 
     /// <summary>
@@ -234,8 +233,7 @@ public class TBBullentBehaviour : MonoBehaviour
     }
     public void SetRotation(Vector3 dir)
     {
-        Quaternion qq;
-        qq = new Quaternion();
+        Quaternion qq = new Quaternion();
         qq.SetFromToRotation(Vector3.up, dir);
         transform.localEulerAngles = new Vector3(0, 0, qq.eulerAngles.z);
     }
