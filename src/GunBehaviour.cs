@@ -1778,11 +1778,11 @@ public class GunBehaviour : MonoBehaviour
 	List<LuckyDiskInfo> luckyDiskInfos = new List<LuckyDiskInfo>();
 	public List<GameObject> luckyDiskDes = new List<GameObject>();
 	#endregion
-	public void AddLuckyDisk(LuckyDiskInfo luckDiskInfo, int type1=0)
+	public void AddLuckyDisk(LuckyDiskInfo luckDiskInfo, int fishType=0)
 	{
 		// fishType is overwritten on every add and applies to all queued entries when they are
 		// shown.
-		fishType = type1;
+		this.fishType = fishType;
 		luckyDiskInfos.Add(luckDiskInfo);
 	}
 
