@@ -399,8 +399,8 @@ public class GunBehaviour : MonoBehaviour
 			bool stat = PanDuanStatus();
 			// Opposite-row seats shift the normal cannon's parent 2 units up, and the others 2
 			// units down.
-			float dialX = stat ? 2 : -2;
-			gunObj.transform.parent.position = gunObj.transform.parent.position + new Vector3(0, dialX, 0);
+			float offsetY = stat ? 2 : -2;
+			gunObj.transform.parent.position = gunObj.transform.parent.position + new Vector3(0, offsetY, 0);
 		}
 		if (isMine)
 		{
