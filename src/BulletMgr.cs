@@ -190,6 +190,6 @@ public class BulletMgr : MonoBehaviour {
 		byte[] data = tempStream.ToArray();
 
 		// The serialized Fire message is sent with message id 3.
-		MB_Singleton<NetManager>.Get ().SendMsg ((int)C2SMsgDef.C2S_FIRE, data);
+		NetManager.Get ().SendMsg ((int)C2SMsgDef.C2S_FIRE, data);
 	}
 }

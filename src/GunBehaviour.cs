@@ -1199,7 +1199,7 @@ public class GunBehaviour : MonoBehaviour
 	public float CaculateGunDirection(PointerEventData eventData)
 	{
 		Vector3 screenPosition; //鼠标当前点坐标
-		var UIRootCamera = MB_Singleton<CanvasGSRoot>.Get().UICamera;
+		var UIRootCamera = CanvasGSRoot.Get().UICamera;
 		if (eventData != null)
 		{
 			screenPosition = eventData.position;
@@ -1483,7 +1483,7 @@ public class GunBehaviour : MonoBehaviour
 		{
 			upos = fish.suodingObj.transform.parent.transform.position;
 		}
-		eventData.position = MB_Singleton<CanvasGSRoot>.Get().UICamera.WorldToScreenPoint(upos);
+		eventData.position = CanvasGSRoot.Get().UICamera.WorldToScreenPoint(upos);
 		CaculateGunDirection(eventData);
 	}
 	public void OnLockFish()
@@ -1505,7 +1505,7 @@ public class GunBehaviour : MonoBehaviour
 		{
 			upos = lockFish.suodingObj.transform.parent.transform.position;
 		}
-		eventData.position = MB_Singleton<CanvasGSRoot>.Get().UICamera.WorldToScreenPoint(upos);
+		eventData.position = CanvasGSRoot.Get().UICamera.WorldToScreenPoint(upos);
 		CaculateGunDirection(eventData);
 		// When the local player sits in seat 3 or 4, the view is rotated, so line slots are
 		// remapped: 3→1, 4→2, 1→3, 2→4. index must be 1..4, or intTable[index - 1] is out of

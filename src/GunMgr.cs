@@ -50,7 +50,7 @@ public class GunMgr : MB_Singleton<GunMgr>
 
     private void Send(C2SMsgDef id, IMessage msg)
     {
-        MB_Singleton<NetManager>.Get().SendMsg((int)id, msg.ToByteArray());
+        NetManager.Get().SendMsg((int)id, msg.ToByteArray());
     }
 
     // owner: 自己的子弹为-1, 否则是开炮玩家的对象ID

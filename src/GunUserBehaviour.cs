@@ -550,7 +550,7 @@ public class GunUserBehaviour : MonoBehaviour {
         }
         long delt = 0;
         if (uidObj.IsMain()) {
-            delt = MB_Singleton<FishActionMgr>.Get().GoldDiff;
+            delt = FishActionMgr.Get().GoldDiff;
         }
         if (uidObj.GetLong("Gold") == 0) {
             userGold.text = "0";
@@ -609,14 +609,14 @@ public class GunUserBehaviour : MonoBehaviour {
         if (uidObj.GetInt("Uid") == NetObjMgr.Instance.GetMainRole().GetInt("Uid")
                 && uidObj.GetLong("BombCoin") < 1000)
         {
-            MB_Singleton<GlobalCSharpCallLua>.Get().OpenUI("PropsConvertPanel", true);
+            GlobalCSharpCallLua.Get().OpenUI("PropsConvertPanel", true);
         }
     }
 
     public void ChangeCoin(int curGunValue) {
         long delt = 0;
         if (uidObj.IsMain()) {
-            delt = MB_Singleton<FishActionMgr>.Get().GoldDiff;
+            delt = FishActionMgr.Get().GoldDiff;
         }
         // ChangeCoin spends one shot locally. stage = max(0, curGoldNum - curGunValue), then
         // GoldDiff is taken off for display only and clamped again. Example: curGoldNum 5000, gun
@@ -637,7 +637,7 @@ public class GunUserBehaviour : MonoBehaviour {
     public void UpdateGoldCorrect() {
         long delt = 0;
         if (uidObj.IsMain()) {
-            delt = MB_Singleton<FishActionMgr>.Get().GoldDiff;
+            delt = FishActionMgr.Get().GoldDiff;
         }
         if (uidObj.GetLong("Gold") == 0) {
             userGold.text = "0";
@@ -663,7 +663,7 @@ public class GunUserBehaviour : MonoBehaviour {
             if (deskType == 16) {
                 return;
             }
-            MB_Singleton<GlobalCSharpCallLua>.Get().OpenUI("UserInfoPanel", true);
+            GlobalCSharpCallLua.Get().OpenUI("UserInfoPanel", true);
         }
         else {
             // Deactivating first makes an already open popup run OnDisable and OnEnable again when
